@@ -869,7 +869,6 @@ public partial class MenuPanel : MonoBehaviour
         KartuTutup();
     }
 
-    private string[] ptgKartu;
     private void TutupKartu()
     {
         ptgKartu = eData.Split(' ');

@@ -7,40 +7,17 @@ using TMPro;
 
 public partial class MenuPanel : MonoBehaviour
 {
-    /// <summary>
-    /// Prize and credit amounts are kept in the TextMeshPro texts as decimal strings and parsed on
-    /// each use, so those texts must hold digits only.
-    /// </summary>
-    private int gantian8, kredit;
-    private int bet01, bet02, bet03, bet04, AcakMusic, Music;
-    [SerializeField] private Button TombolCoinOut;
-    [SerializeField] private Button TombolGantung;
-    [SerializeField] private Button TombolBigSmall;
-    [SerializeField] private Button TombolBetCollect;
-    [SerializeField] private Button TombolDeal;
-    public TextMeshProUGUI AngkaFull, AngkaCredit;
-    public TextMeshProUGUI NilaiBonusRoyalFlush, NilaiBonus5ofAKing, NilaiBonusStraightFlush, NilaiBonus4ofAKing, NilaiBonus;
-    public TextMeshProUGUI RoyalFlush, AKingOf5, StraightFlush, AKingOf4, FullHouse, Flush, Straight, AKingOf3, Pair2, AcePair;
-    public TextMeshProUGUI NilaiRoyalFlush, NilaiAKingOf5, NilaiStraightFlush, NilaiAKingOf4, NilaiFullHouse, NilaiFlush, NilaiStraight, NilaiAKingOf3, NilaiPair2, NilaiAcePair;
-    [SerializeField] private Image BackgroundLogoJP;
-    [SerializeField] private Sprite[] BackgroundLogoJPSprites;
 
-    public static MenuPanel instance;
-
-#region pesanBerjalan
-    [SerializeField] private TextMeshProUGUI TextBerjalan;
-    private float timer;
-#endregion //pesanBerjalan
 
 #region statusPapan
     /// <summary>
     /// The rank codes in bType and lbType are the strings "1" to "10". lbTimerJP is a counter kept
     /// as text.
     /// </summary>
-    private string eStatus, bTimer, bType, bKlik, bMouse, lbType, eStatusJP, lbTimerJP, lbKodeJP;
+    private string eStatus = "B", bTimer = "0", bType = "0", bKlik = "0", bMouse = "0", lbType = "0", eStatusJP = "JP B", lbTimerJP = "0", lbKodeJP = "B";
     private string Colok1, Colok2, Colok3, TutupColok3;
-    private System.Random random;
-    private int[] Music123;
+    private System.Random random = new System.Random();
+    private int[] Music123 = { 1, 2, 3 };
     #endregion //statusPapan
 
 #region MusikWin

@@ -1002,6 +1002,7 @@ public partial class MenuPanel : MonoBehaviour
         bType = "0";
         lbType = "0";
         lbJPnya = "0";
+        lbABonus = "0";
 
         lbTimer = "0";
         bTimer = "0";

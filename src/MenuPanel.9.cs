@@ -474,6 +474,48 @@ public partial class MenuPanel : MonoBehaviour
         AngkaCredit.text = Convert.ToString(kredit - bet2 + bet);
     }
 
+    void Kurang150()
+    {
+        kredit = int.Parse(AngkaCredit.text);
+        AngkaCredit.text = Convert.ToString(kredit + int.Parse(kurang));
+        kurang = "0";
+    }
+
+    void NilaiBet()
+    {
+        bet01 = int.Parse(BetSatu.text);
+        bet02 = int.Parse(BetDua.text);
+        bet03 = int.Parse(BetTiga.text);
+        bet04 = int.Parse(BetEmpat.text);
+    }
+
+    void Tambah1()
+    {
+        NilaiBet();
+        int total = bet01 + bet02 + bet03 + bet04;
+        NilaiFullHouse.text = Convert.ToString(total * 7);
+        NilaiFlush.text = Convert.ToString(total * 5);
+        NilaiStraight.text = Convert.ToString(total * 3);
+        NilaiAKingOf3.text = Convert.ToString(total * 2);
+        NilaiPair2.text = Convert.ToString(total);
+        NilaiAcePair.text = Convert.ToString(total);
+    }
+
+    void Bonus()
+    {
+        int total = int.Parse(lbABonus);
+        NilaiRoyalFlush.text = Convert.ToString(total * 500);
+        NilaiAKingOf5.text = Convert.ToString(total * 200);
+        NilaiStraightFlush.text = Convert.ToString(total * 120);
+        NilaiAKingOf4.text = Convert.ToString(total * 50);
+    }
+
+    void OnOffCoinInOut()
+    {
+        TombolCoinIn.interactable = Deposit.text != "0";
+        TombolCoinOut.interactable = AngkaCredit.text != "0";
+    }
+
     void PointAsal()
     {
         if (bType == "6")

@@ -13,6 +13,12 @@ public partial class MenuPanel : MonoBehaviour
     int PlayRoom, kredit, deposit, Kali, bet01, bet02, bet03, bet04, AcakKartuBigSmall, Acak, AcakMusic, Music, KirimanDeposit, Hitung, DepositTotalAwal, hasil;
     public bool FlashAktif;
     public string lSatu, lDua, lTiga, lEmpat, lLima, lEnam, lTujuh;
+    public string bSatu, bDua, bTiga, bEmpat, bLima, bEnam, bTujuh, eData, bPlay, bPlay1, lbKali = "1";
+    string TutupColok1, TutupColok2, eScan = "1", lbABonus = "0", lbTimer = "0", lbDepositAwal = "0", lbCreditAwal = "0", keterangan, lbGantiColok = "TDK", eBet, lbKecil = "", kurang = "0", PilihGame = "0", lbJPnya = "0", HapusPesan;
+    int tempPengumuman;
+    float KecepatanBukaanKartu = 0.1f, KecepatanBukaanKartuFlash = 0.2f, time, interpolationPeriod = 3, waitTime = 7200, scrollSpeed = 10, ratioWidth = 16, ratioHeight = 9;
+    Color warnaGelap = new Color(0.4f, 0.4f, 0.4f);
+    bool CekKirimanDeposit = true, FormMain;
     private string[] ptgKartu, KartuBigSmallDraw, KartuDrawSmallBig;
     [SerializeField]
     SpriteRenderer[] Kartu;
