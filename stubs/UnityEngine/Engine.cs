@@ -187,7 +187,14 @@ namespace UnityEngine
 
         internal void Call(string method)
         {
-            Method(method)?.Invoke(this, null);
+            try
+            {
+                Method(method)?.Invoke(this, null);
+            }
+            catch (TargetInvocationException e)
+            {
+                PlayerLoop.Log(e.InnerException);
+            }
         }
 
         MethodInfo Method(string method)
@@ -232,6 +239,7 @@ namespace UnityEngine
         internal class Timed { public string method; public double due; public float rate; }
 
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+        public static IEnumerable<MonoBehaviour> Objects => behaviours;
         internal static double time;
         public static bool quit;
 
@@ -239,8 +247,18 @@ namespace UnityEngine
         public static void Reset()
         {
             behaviours.Clear();
+            errors.Clear();
             time = 0;
             quit = false;
+        }
+
+        /// <summary>What the scripts threw, as the player's log shows it; the frame goes on.</summary>
+        public static readonly List<Exception> errors = new List<Exception>();
+
+        internal static void Log(Exception e)
+        {
+            errors.Add(e);
+            Console.Error.WriteLine(e);
         }
 
         public static void Run(float seconds)
@@ -278,7 +296,17 @@ namespace UnityEngine
             while (c.stack.Count > 0)
             {
                 var top = c.stack.Peek();
-                if (!top.MoveNext())
+                bool more;
+                try
+                {
+                    more = top.MoveNext();
+                }
+                catch (Exception e)
+                {
+                    Log(e);
+                    break;
+                }
+                if (!more)
                 {
                     c.stack.Pop();
                     continue;

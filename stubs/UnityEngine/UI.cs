@@ -56,16 +56,7 @@ namespace UnityEngine.UI
         public bool interactable = true;
     }
 
-    public class Button : Selectable
-    {
-        public UnityEvent onClick = new UnityEvent();
-        internal override Component Clone()
-        {
-            var b = (Button)base.Clone();
-            b.onClick = new UnityEvent();
-            return b;
-        }
-    }
+    public class Button : Selectable { }
 
     public class InputField : Selectable
     {
