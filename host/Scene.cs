@@ -64,6 +64,8 @@ public class Scene
         foreach (var f in new[] { "PasswordPenarikanDeposit", "PasswordTransferDeposit" })
             Get<InputField>(bank, f).contentType = InputField.ContentType.Password;
         Get<InputField>(bank, "NilaiRupiahKonfirmasiDeposit").onValueChanged.AddListener(_ => bank.NilaiCoin());
+        foreach (var f in new[] { "PesanPertamaText", "PesanKeduaText" })
+            Get<TextMeshProUGUI>(Menu, f).transform.SetParent(Get<GameObject>(Menu, "PesanPertamaCanvas").transform);
         foreach (var f in typeof(BankScript).GetFields(Semua).Where(f => f.FieldType != typeof(GameObject) && typeof(Component).IsAssignableFrom(f.FieldType)))
             foreach (var w in new[] { "Konfirmasi", "Penarikan", "Transfer", "Rekening" })
                 if (f.Name.Contains(w)) Get<Component>(bank, f.Name).transform.SetParent(Get<GameObject>(bank, w == "Rekening" ? "CanvasBank" : "Canvas" + w + "Deposit").transform);
