@@ -22,7 +22,7 @@ public class Scene
 
     static readonly Dictionary<string, int> panjang = new Dictionary<string, int>
     {
-        ["club"] = 13, ["diamond"] = 13, ["heart"] = 13, ["spade"] = 13, ["tutup"] = 1, ["PilihanRoom"] = 7, ["Kartu"] = 8
+        ["club"] = 13, ["diamond"] = 13, ["heart"] = 13, ["spade"] = 13, ["tutup"] = 1, ["PilihanRoom"] = 7, ["MenuPanel.Kartu"] = 8, ["HistoryDetail.Kartu"] = 7
     };
 
     public Scene(string user, string deposit, string port)
@@ -163,7 +163,7 @@ public class Scene
                 else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) value = Activator.CreateInstance(type);
                 else if (type.IsArray && typeof(UnityEngine.Object).IsAssignableFrom(type.GetElementType()))
                 {
-                    var a = Array.CreateInstance(type.GetElementType(), panjang.TryGetValue(f.Name, out int n) ? n : 2);
+                    var a = Array.CreateInstance(type.GetElementType(), panjang.TryGetValue(f.Name, out int n) || panjang.TryGetValue(t.Name + "." + f.Name, out n) ? n : 2);
                     for (int i = 0; i < a.Length; i++)
                         a.SetValue(type.GetElementType() == typeof(Sprite) ? new Sprite(f.Name + " " + i) : Komponen(Baru(f.Name + " " + i, c.transform), type.GetElementType()), i);
                     value = a;

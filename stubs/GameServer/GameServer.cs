@@ -147,7 +147,7 @@ public class GameServer
                 m.histori[^1]["tanggal"] = DateTime.Now.ToString("dd-MM-yyyy");
                 m.histori[^1]["waktu"] = DateTime.Now.ToString("HH:mm:ss");
                 m.kode.Add(F("status"));
-                pemenang.Add(F("keterangan"));
+                pemenang.Add(F("keterangan").Replace("(#)", "di"));
                 goto case "Refresh";
             case "Refresh":
                 users[user].deposit = F("deposit");
