@@ -74,7 +74,7 @@ public class Scene
 
         // The buttons the scripts hold, and the method each one presses.
         foreach (var (method, field) in new[] { ("UbahColok", "TombolColok"), ("CoinInPressed", "TombolCoinIn"), ("coinOut", "TombolCoinOut"),
-            ("KeluarMeja", "TombolExit"), ("Gantung", "TombolGantung"), ("bet", "TombolBetCollect"), ("deal", "TombolDeal") })
+            ("Exit", "TombolExit"), ("Gantung", "TombolGantung"), ("bet", "TombolBetCollect"), ("deal", "TombolDeal") })
             tombol["MenuPanel." + method] = Get<Button>(Menu, field);
         Menu.TombolCoinIn.interactable = false;
 

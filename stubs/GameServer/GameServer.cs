@@ -65,11 +65,17 @@ public class GameServer
                 HttpListenerContext c;
                 try { c = listener.GetContext(); } catch (Exception) { return; }
                 string jawab;
-                lock (this) jawab = Jawab(c.Request);
+                try
+                {
+                    lock (this) jawab = Jawab(c.Request);
+                }
+                catch (Exception)
+                {
+                    jawab = "Fail";
+                }
                 var body = Encoding.UTF8.GetBytes(jawab);
                 c.Response.ContentType = "text/plain; charset=utf-8";
-                c.Response.OutputStream.Write(body, 0, body.Length);
-                c.Response.Close();
+                c.Response.Close(body, false);
             }
         }) { IsBackground = true }.Start();
     }

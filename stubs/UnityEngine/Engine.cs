@@ -65,7 +65,11 @@ namespace UnityEngine
             c.gameObject = this;
             c.name = name;
             components.Add(c);
-            if (c is MonoBehaviour m) PlayerLoop.behaviours.Add(m);
+            if (c is MonoBehaviour m)
+            {
+                PlayerLoop.behaviours.Add(m);
+                if (m.GetType().Assembly != typeof(MonoBehaviour).Assembly) PlayerLoop.scripts.Add(m);
+            }
         }
 
         public void SetActive(bool value)
@@ -197,14 +201,17 @@ namespace UnityEngine
             }
         }
 
-        MethodInfo Method(string method)
+        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+
+        internal MethodInfo Method(string method)
         {
+            if (methods.TryGetValue((GetType(), method), out var found)) return found;
             for (var t = GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
-                var m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                if (m != null) return m;
+                found = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                if (found != null) break;
             }
-            return null;
+            return methods[(GetType(), method)] = found;
         }
 
         public Coroutine StartCoroutine(IEnumerator routine)
@@ -239,6 +246,7 @@ namespace UnityEngine
         internal class Timed { public string method; public double due; public float rate; }
 
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+        internal static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
         public static IEnumerable<MonoBehaviour> Objects => behaviours;
         internal static double time;
         public static bool quit;
@@ -247,6 +255,7 @@ namespace UnityEngine
         public static void Reset()
         {
             behaviours.Clear();
+            scripts.Clear();
             errors.Clear();
             time = 0;
             quit = false;
@@ -269,14 +278,14 @@ namespace UnityEngine
         public static void Frame()
         {
             time += Time.deltaTime;
-            var now = behaviours.Where(b => b.gameObject.activeInHierarchy && b.enabled).ToList();
+            var now = scripts.Where(b => b.gameObject.activeInHierarchy && b.enabled).ToList();
             foreach (var b in now.Where(b => !b.started))
             {
                 b.started = true;
                 b.Call("Start");
             }
             foreach (var b in now) b.Call("Update");
-            foreach (var b in behaviours.ToList())
+            foreach (var b in scripts.Where(b => b.invokes.Count > 0 || b.coroutines.Count > 0).ToList())
             {
                 foreach (var i in b.invokes.Where(i => i.due <= time + 1e-6).ToList())
                 {
