@@ -71,6 +71,7 @@ public class Scene
                 if (f.Name.Contains(w)) Get<Component>(bank, f.Name).transform.SetParent(Get<GameObject>(bank, w == "Rekening" ? "CanvasBank" : "Canvas" + w + "Deposit").transform);
         var dropdown = Get<Dropdown>(bank, "NamaPenerimaTransferDeposit").gameObject.AddComponent<DropdownEventHandller>();
         Isi(dropdown);
+        dropdown.OnClickEvent.AddListener(bank.PenerimaDeposit);
 
         // The buttons the scripts hold, and the method each one presses.
         foreach (var (method, field) in new[] { ("UbahColok", "TombolColok"), ("CoinInPressed", "TombolCoinIn"), ("coinOut", "TombolCoinOut"),
@@ -222,9 +223,9 @@ public class Scene
             return "";
         }
         if (tombol.TryGetValue(nama[0] + "." + target[1], out var b) && !b.interactable) return target[1] + ": button locked";
-        var m = c.GetType().GetMethod(target[1], BindingFlags.Instance | BindingFlags.Public, null, Type.EmptyTypes, null);
+        var m = c.GetType().GetMethod(target[1], BindingFlags.Instance | BindingFlags.Public);
         if (m == null) return "no method " + target[1];
-        if (m.Invoke(c, null) is IEnumerator routine) c.StartCoroutine(routine);
+        if (m.Invoke(c, new object[m.GetParameters().Length]) is IEnumerator routine) c.StartCoroutine(routine);
         return "";
     }
 
