@@ -297,6 +297,7 @@ namespace UnityEngine
                     if (c.waiting == null || c.waiting is AsyncOperation op && op.isDone) Step(b, c);
             }
             Networking.UnityWebRequest.WaitAll();
+            Input.up = false;
         }
 
         internal static void Step(MonoBehaviour b, Coroutine c)
@@ -360,7 +361,8 @@ namespace UnityEngine
 
     public static class Input
     {
-        static bool down, up;
+        static bool down;
+        internal static bool up;
         /// <summary>Presses or releases the mouse button, as the player's hand does.</summary>
         public static void SetMouseButton(bool pressed)
         {
