@@ -67,8 +67,8 @@ public class Scene
         foreach (var f in new[] { "PesanPertamaText", "PesanKeduaText" })
             Get<TextMeshProUGUI>(Menu, f).transform.SetParent(Get<GameObject>(Menu, "PesanPertamaCanvas").transform);
         foreach (var f in typeof(BankScript).GetFields(Semua).Where(f => f.FieldType != typeof(GameObject) && typeof(Component).IsAssignableFrom(f.FieldType)))
-            foreach (var w in new[] { "Konfirmasi", "Penarikan", "Transfer", "Rekening" })
-                if (f.Name.Contains(w)) Get<Component>(bank, f.Name).transform.SetParent(Get<GameObject>(bank, w == "Rekening" ? "CanvasBank" : "Canvas" + w + "Deposit").transform);
+            foreach (var w in new[] { "Konfirmasi", "Penarikan", "Transfer", "Rekening" }.Where(w => f.Name.Contains(w)).Take(1))
+                Get<Component>(bank, f.Name).transform.SetParent(Get<GameObject>(bank, w == "Rekening" ? "CanvasBank" : "Canvas" + w + "Deposit").transform);
         var dropdown = Get<Dropdown>(bank, "NamaPenerimaTransferDeposit").gameObject.AddComponent<DropdownEventHandller>();
         Isi(dropdown);
         dropdown.OnClickEvent.AddListener(bank.PenerimaDeposit);
@@ -201,7 +201,7 @@ public class Scene
             case "open":
             case "close":
                 var o = Find(kata[1]);
-                if (o == null) return "no window " + kata[1];
+                if (o == null) return "no window " + kata[1] + "\n";
                 o.SetActive(kata[0] == "open");
                 return "";
         }
@@ -210,7 +210,7 @@ public class Scene
         var nama = target[0].Split('#');
         int nomor = nama.Length > 1 ? int.Parse(nama[1]) : 1;
         var c = PlayerLoop.Objects.Where(b => b.GetType().Name == nama[0] && b.gameObject.activeInHierarchy).Skip(nomor - 1).FirstOrDefault();
-        if (c == null) return "no " + target[0];
+        if (c == null) return "no " + target[0] + "\n";
         if (sama >= 0)
         {
             var nilai = line.Substring(sama + 1);
@@ -218,13 +218,13 @@ public class Scene
             {
                 case InputField i: i.text = nilai; break;
                 case Dropdown d: d.value = int.Parse(nilai); break;
-                default: return "no field " + target[1];
+                default: return "no field " + target[1] + "\n";
             }
             return "";
         }
-        if (tombol.TryGetValue(nama[0] + "." + target[1], out var b) && !b.interactable) return target[1] + ": button locked";
+        if (tombol.TryGetValue(nama[0] + "." + target[1], out var b) && !b.interactable) return target[1] + ": button locked\n";
         var m = c.GetType().GetMethod(target[1], BindingFlags.Instance | BindingFlags.Public);
-        if (m == null) return "no method " + target[1];
+        if (m == null) return "no method " + target[1] + "\n";
         if (m.Invoke(c, new object[m.GetParameters().Length]) is IEnumerator routine) c.StartCoroutine(routine);
         return "";
     }
