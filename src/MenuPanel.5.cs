@@ -8,7 +8,6 @@ using TMPro;
 public partial class MenuPanel : MonoBehaviour
 {
 
-
 #region statusPapan
     /// <summary>
     /// The rank codes in bType and lbType are the strings "1" to "10". lbTimerJP is a counter kept
