@@ -223,8 +223,6 @@ namespace UnityEngine
             return c;
         }
 
-        public void StopAllCoroutines() => coroutines.Clear();
-
         public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, -1);
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)
@@ -234,8 +232,6 @@ namespace UnityEngine
         }
 
         public void CancelInvoke(string methodName) => invokes.RemoveAll(i => i.method == methodName);
-
-        public void CancelInvoke() => invokes.Clear();
 
         public bool IsInvoking(string methodName) => invokes.Any(i => i.method == methodName);
     }
@@ -380,7 +376,6 @@ namespace UnityEngine
         public static Color white => new Color(1, 1, 1);
         public static Color red => new Color(1, 0, 0);
         public static Color yellow => new Color(1, 0.92f, 0.016f);
-        public override string ToString() => $"RGBA({r:0.###}, {g:0.###}, {b:0.###}, {a:0.###})";
     }
 
     public struct Vector3

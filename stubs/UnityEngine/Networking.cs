@@ -35,7 +35,6 @@ namespace UnityEngine.Networking
         readonly string url;
         readonly WWWForm form;
         public DownloadHandler downloadHandler = new DownloadHandler();
-        public string error;
 
         UnityWebRequest(string url, WWWForm form) { this.url = url; this.form = form; }
 
@@ -56,9 +55,8 @@ namespace UnityEngine.Networking
                 var reply = form == null ? await client.GetAsync(url) : await client.PostAsync(url, new FormUrlEncodedContent(form.fields));
                 downloadHandler.text = await reply.Content.ReadAsStringAsync();
             }
-            catch (Exception e)
+            catch (HttpRequestException)
             {
-                error = e.Message;
             }
         }
 
