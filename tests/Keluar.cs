@@ -6,7 +6,6 @@ using Xunit;
 /// <summary>Job 4: leaving the table, hanging it, logging out, exit and the automatic close.</summary>
 public class Keluar
 {
-    static string Popup() => Permainan.Field<TMPro.TextMeshProUGUI>(PeringatanPlay.instance, "Pesan").text;
 
     [Fact]
     public void TinggalkanMeja()
@@ -35,9 +34,9 @@ public class Keluar
         p.Main();
         p.Duduk("10c", 1, 0.05f);
         p.Do("MenuPanel.KeluarMeja");
-        Assert.Equal("KREDIT MASIH TERSISA\nSILAHKAN 0 KAN KREDIT DAHULU", Popup());
+        Assert.Equal("KREDIT MASIH TERSISA\nSILAHKAN 0 KAN KREDIT DAHULU", Permainan.Popup());
         p.Do("MenuPanel.bet", "MenuPanel.KeluarMeja");
-        Assert.Equal("SEBELUM DIMATIKAN\nLANJUTKAN PERMAINAN DAHULU", Popup());
+        Assert.Equal("SEBELUM DIMATIKAN\nLANJUTKAN PERMAINAN DAHULU", Permainan.Popup());
         Assert.Equal("007", p.Menu.Meja.text);
 
         p.Main("sari", "10");
@@ -46,12 +45,12 @@ public class Keluar
         Assert.Equal("0", p.Menu.AngkaCredit.text);
         p.Scene.Command("MenuPanel.Gantung");
         p.Scene.Run(1);
-        Assert.Equal("GANTUNG MEJA GAGAL\nCREDIT TIDAK BOLEH 0", Popup());
+        Assert.Equal("GANTUNG MEJA GAGAL\nCREDIT TIDAK BOLEH 0", Permainan.Popup());
         Assert.False(p.Scene.Selesai);
 
         p.Main("tamu", "100");
         p.Do("MenuPanel.Logout");
-        Assert.Equal("KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA", Popup());
+        Assert.Equal("KONEKSI GAGAL\nTIDAK BISA TERKONEKSI DENGAN SERVER\nPERIKSA KONEKSI INTERNET ANDA", Permainan.Popup());
         Assert.False(p.Scene.Selesai);
     }
 
@@ -68,7 +67,7 @@ public class Keluar
 
         p.Main("sari", "500");
         p.Duduk("10c", 3);
-        Assert.Equal("MEJA 123 SEDANG DIPAKAI\nSILAHKAN PILIH MEJA LAIN", Popup());
+        Assert.Equal("MEJA 123 SEDANG DIPAKAI\nSILAHKAN PILIH MEJA LAIN", Permainan.Popup());
 
         p.Main();
         Assert.Equal("123", p.Menu.Meja.text);
@@ -103,7 +102,7 @@ public class Keluar
         Assert.False(p.Scene.Selesai);
         p.Scene.Run(20);
         Assert.True(p.Scene.Selesai);
-        Assert.Equal("2 JAM TELAH BERLALU\nGAME DITUTUP OTOMATIS\nSILAHKAN LOGIN ULANG", Popup());
+        Assert.Equal("2 JAM TELAH BERLALU\nGAME DITUTUP OTOMATIS\nSILAHKAN LOGIN ULANG", Permainan.Popup());
         Assert.Contains(p.Server.Catatan, c => c.StartsWith("Keluar user=budi deposit=500 credit=600 meja=8"));
     }
 }

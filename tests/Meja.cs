@@ -81,17 +81,17 @@ public class Meja
         using var p = new Permainan();
         p.Main("andi", "0");
         p.Duduk("10c", 1);
-        Assert.Equal("DEPOSIT TIDAK CUKUP\nSILAHKAN ISI DEPOSIT TERLEBIH DAHULU", Permainan.Field<TMPro.TextMeshProUGUI>(PeringatanPlay.instance, "Pesan").text);
+        Assert.Equal("DEPOSIT TIDAK CUKUP\nSILAHKAN ISI DEPOSIT TERLEBIH DAHULU", Permainan.Popup());
         Assert.Equal("", p.Menu.Meja.text);
 
         p.Main();
         p.Duduk("10c", 2);
-        Assert.Equal("MEJA 42 SEDANG DIPAKAI\nSILAHKAN PILIH MEJA LAIN", Permainan.Field<TMPro.TextMeshProUGUI>(PeringatanPlay.instance, "Pesan").text);
+        Assert.Equal("MEJA 42 SEDANG DIPAKAI\nSILAHKAN PILIH MEJA LAIN", Permainan.Popup());
         Assert.Equal("", p.Menu.Meja.text);
 
         p.Duduk("10c", 1, 0.05f);
         p.Duduk("10c", 3);
-        Assert.Equal("TIDAK BISA MASUK MEJA\nSILAHKAN 0 KREDIT TERLEBIH DAHULU", Permainan.Field<TMPro.TextMeshProUGUI>(PeringatanPlay.instance, "Pesan").text);
+        Assert.Equal("TIDAK BISA MASUK MEJA\nSILAHKAN 0 KREDIT TERLEBIH DAHULU", Permainan.Popup());
         Assert.Equal("007", p.Menu.Meja.text);
     }
 

@@ -7,7 +7,6 @@ using Xunit;
 public class Obrolan
 {
     static T Komponen<T>() => PlayerLoop.Objects.OfType<T>().First();
-    static string Popup(Peringatan p) => Permainan.Field<TMPro.TextMeshProUGUI>(p, "Pesan").text;
 
     [Fact]
     public void ChatSebelumLogin()
@@ -21,7 +20,7 @@ public class Obrolan
         Assert.Equal("Operator : Selamat datang, ada yang bisa dibantu?\nOperator : Halo, ada yang bisa dibantu?\n", chat.text);
 
         p.Do("ChatLogin.KirimPesanChat");
-        Assert.Equal("PESAN BELUM DIISI\nTERIMA KASIH", Popup(Peringatan.instance));
+        Assert.Equal("PESAN BELUM DIISI\nTERIMA KASIH", Permainan.Popup(Peringatan.instance));
         p.Do("ChatLogin.Pesan=Lupa password", "ChatLogin.KirimPesanChat");
         Assert.EndsWith($"{ip} : Lupa password\n", chat.text);
         Assert.Equal("", Permainan.Field<InputField>(Komponen<ChatLogin>(), "Pesan").text);
@@ -49,7 +48,7 @@ public class Obrolan
         p.Server.Operator("pesan budi Ada kendala?");
         p.Do("wait 3", "ChatPlayScript.Pesan=Tidak ada", "ChatPlayScript.KirimPesanChat", "ChatPlayScript.KirimPesanChat");
         Assert.Equal("Operator : Selamat bermain, ada yang bisa dibantu?\n\nOperator : Ada kendala?\nbudi : Tidak ada\n", Permainan.Field<TMPro.TextMeshProUGUI>(jendela, "Chatting").text);
-        Assert.Equal("PESAN BELUM DIISI\nTERIMA KASIH", Popup(PeringatanPlay.instance));
+        Assert.Equal("PESAN BELUM DIISI\nTERIMA KASIH", Permainan.Popup());
     }
 
     [Fact]
@@ -60,12 +59,12 @@ public class Obrolan
         p.Server.Operator("deposit budi 500");
         p.Do("wait 3");
         Assert.Equal("1500", p.Menu.Deposit.text);
-        Assert.Equal("<size=16>DEPOSIT DITAMBAH SEBESAR :</size>\n<size=24>500c</size>\n<size=16>TERIMA KASIH</size>", Popup(PeringatanPlay.instance));
+        Assert.Equal("<size=16>DEPOSIT DITAMBAH SEBESAR :</size>\n<size=24>500c</size>\n<size=16>TERIMA KASIH</size>", Permainan.Popup());
         Assert.Contains(p.Server.Catatan, c => c == "Pembukuan user=budi deposit=1500 credit=0");
         p.Server.Operator("deposit budi -2000");
         p.Do("wait 3");
         Assert.Equal("0", p.Menu.Deposit.text);
-        Assert.Contains("DEPOSIT DIRALAT SEBESAR :</size>\n<size=24>2000c", Popup(PeringatanPlay.instance));
+        Assert.Contains("DEPOSIT DIRALAT SEBESAR :</size>\n<size=24>2000c", Permainan.Popup());
 
         p.Main();
         p.Duduk("10c", 1, 0.05f);
@@ -77,7 +76,7 @@ public class Obrolan
         p.Server.Operator("amplop budi 300");
         p.Do("wait 3");
         Assert.Equal("350", p.Menu.Deposit.text);
-        Assert.Equal("<size=16>SELAMAT! ANDA MENDAPATKAN\nAMPLOP MERAH</size>\n<size=24>300c</size>", Popup(PeringatanAmplopMerah.instance));
+        Assert.Equal("<size=16>SELAMAT! ANDA MENDAPATKAN\nAMPLOP MERAH</size>\n<size=24>300c</size>", Permainan.Popup(PeringatanAmplopMerah.instance));
         Assert.True(Permainan.Field<GameObject>(PeringatanAmplopMerah.instance, "Popup").activeSelf);
         p.Server.Operator("deposit budi -5000");
         p.Do("wait 3");

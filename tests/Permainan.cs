@@ -73,6 +73,9 @@ public class Permainan : IDisposable
 
     public string Teks(string name) => Field<TMPro.TextMeshProUGUI>(Menu, name).text;
 
+    /// <summary>The text of that popup, PeringatanPlay's when none is named.</summary>
+    public static string Popup(Peringatan popup = null) => Field<TMPro.TextMeshProUGUI>(popup ?? PeringatanPlay.instance, "Pesan").text;
+
     public void Dispose()
     {
         Server.Stop();

@@ -39,10 +39,10 @@ namespace UnityEngine
         bool active = true;
         public Transform transform;
 
-        public GameObject(string name, bool ui = true)
+        public GameObject(string name)
         {
             this.name = name;
-            transform = ui ? new RectTransform() : new Transform();
+            transform = new RectTransform();
             Attach(transform);
         }
 
