@@ -25,7 +25,7 @@ public class GameServer
     int dealBerikut;
     readonly Dictionary<string, string> simpan = new Dictionary<string, string>();
     readonly Dictionary<string, Queue<string>> kiriman = new Dictionary<string, Queue<string>>(), chat = new Dictionary<string, Queue<string>>();
-    readonly HashSet<string> dipanggil = new HashSet<string>(), portTutup = new HashSet<string>();
+    readonly HashSet<string> dipanggil = new HashSet<string>(), portTutup = new HashSet<string>(), gagal = new HashSet<string>();
     /// <summary>What the game sent, one line a call, for the operator to read.</summary>
     public readonly List<string> Catatan = new List<string>();
     readonly HttpListener listener = new HttpListener();
@@ -67,11 +67,16 @@ public class GameServer
                 string jawab;
                 try
                 {
-                    lock (this) jawab = Jawab(c.Request);
+                    lock (this) jawab = gagal.Remove(c.Request.Url.AbsolutePath.Trim('/')) ? null : Jawab(c.Request);
                 }
                 catch (Exception)
                 {
                     jawab = "Fail";
+                }
+                if (jawab == null)
+                {
+                    c.Response.StatusCode = 500;
+                    jawab = "Internal Server Error";
                 }
                 var body = Encoding.UTF8.GetBytes(jawab);
                 c.Response.ContentType = "text/plain; charset=utf-8";
@@ -215,7 +220,8 @@ public class GameServer
     /// One line of the operator's side: "deposit USER AMOUNT" (top-up, or correction when
     /// negative), "amplop USER AMOUNT" (red envelope), "pesan USER TEXT" (chat message),
     /// "panggil USER" (call to chat), "pengumuman TEXT", "tutup PORT" (close a port),
-    /// "jackpot MEJA CODE" (code of that table's next refresh).
+    /// "jackpot MEJA CODE" (code of that table's next refresh), "gagal ADDRESS" (the next call to
+    /// that address fails with an HTTP 500 error).
     /// </summary>
     public void Operator(string line)
     {
@@ -233,6 +239,7 @@ public class GameServer
                 case "pengumuman": pengumuman.Add(line.Substring(11)); break;
                 case "tutup": portTutup.Add(f[1]); break;
                 case "jackpot": meja.First(t => t.nomor == f[1]).kodeJP = f[2]; break;
+                case "gagal": gagal.Add(f[1]); break;
             }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for Unity's WWWForm and UnityWebRequest: a real HTTP request (form-url-encoded POST
-// or GET) that a coroutine can yield on. The frame loop waits for requests still running at the
+// or GET) that a coroutine can yield on, with its result (success, connection or HTTP error). The frame loop waits for requests still running at the
 // end of a frame, so each request takes one frame of game time.
 using System;
 using System.Collections.Generic;
@@ -28,13 +28,16 @@ namespace UnityEngine.Networking
         public override bool isDone => task.IsCompleted;
     }
 
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
+        public enum Result { InProgress, Success, ConnectionError, ProtocolError }
+
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
         static readonly List<Task> running = new List<Task>();
         readonly string url;
         readonly WWWForm form;
         public DownloadHandler downloadHandler = new DownloadHandler();
+        public Result result { get; private set; }
 
         UnityWebRequest(string url, WWWForm form) { this.url = url; this.form = form; }
 
@@ -54,11 +57,16 @@ namespace UnityEngine.Networking
             {
                 var reply = form == null ? await client.GetAsync(url) : await client.PostAsync(url, new FormUrlEncodedContent(form.fields));
                 downloadHandler.text = await reply.Content.ReadAsStringAsync();
+                result = reply.IsSuccessStatusCode ? Result.Success : Result.ProtocolError;
             }
-            catch (HttpRequestException)
+            catch (Exception e) when (e is HttpRequestException || e is TaskCanceledException)
             {
+                result = Result.ConnectionError;
             }
         }
+
+        /// <summary>Releases the request and its download handler, which can't be read after.</summary>
+        public void Dispose() => downloadHandler = null;
 
         internal static void WaitAll()
         {
