@@ -13,7 +13,7 @@ public class AESEncrypt
 	
 	private static string EncryptString(string plainText, byte[] key, byte[] iv)
     {
-        Aes aesAlg = Aes.Create();
+        using Aes aesAlg = Aes.Create();
 
         aesAlg.Mode = CipherMode.CFB;
 
@@ -24,7 +24,7 @@ public class AESEncrypt
 		aesAlg.IV = iv;
 
         MemoryStream msEncrypt = new MemoryStream();
-        ICryptoTransform encryptor = aesAlg.CreateEncryptor();
+        using ICryptoTransform encryptor = aesAlg.CreateEncryptor();
 
         CryptoStream csEncrypt = new CryptoStream(msEncrypt, encryptor, CryptoStreamMode.Write);
 
@@ -43,7 +43,7 @@ public class AESEncrypt
 
     private static string DecryptString(string cipherText, byte[] key, byte[] iv)
     {
-        Aes aesAlg = Aes.Create();
+        using Aes aesAlg = Aes.Create();
 
         aesAlg.Mode = CipherMode.CFB;
 
@@ -54,7 +54,7 @@ public class AESEncrypt
 		aesAlg.IV = iv;
 
         MemoryStream msDecrypt = new MemoryStream();
-        ICryptoTransform decryptor = aesAlg.CreateDecryptor();
+        using ICryptoTransform decryptor = aesAlg.CreateDecryptor();
 
         CryptoStream csEncrypt = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Write);
 
@@ -83,7 +83,8 @@ public class AESEncrypt
 
     public static string Encrypt(string stringToEncrypt)
     {
-        byte[] hashClient = SHA256.Create().ComputeHash(Encoding.ASCII.GetBytes(password));
+        using SHA256 sha256 = SHA256.Create();
+        byte[] hashClient = sha256.ComputeHash(Encoding.ASCII.GetBytes(password));
         byte[] iv = new byte[16];
 
         return EncryptString(stringToEncrypt, hashClient, iv);
@@ -91,7 +92,8 @@ public class AESEncrypt
 
     public static string Decrypt(string stringToDecrypt)
     {
-        byte[] hashClient = SHA256.Create().ComputeHash(Encoding.ASCII.GetBytes(password));
+        using SHA256 sha256 = SHA256.Create();
+        byte[] hashClient = sha256.ComputeHash(Encoding.ASCII.GetBytes(password));
         byte[] iv = new byte[16];
         return DecryptString(stringToDecrypt, hashClient, iv);
     }

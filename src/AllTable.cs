@@ -144,8 +144,8 @@ public class AllTable : MonoBehaviour
     #region Roomku
     public void ActivateWindowRoom10c()
     {
-        // CekMeja lets only one room request run at a time. It is set back to true only at the end
-        // of ShowTable.
+        // CekMeja lets only one room request run at a time. It is set back to true at the end of
+        // ShowTable, or when its request fails.
         if (CekMeja == true)
         {
             CekMeja = false;
@@ -236,8 +236,14 @@ public class AllTable : MonoBehaviour
         // The room name is encrypted before it is posted as the "room" field.
         form.AddField("room", AESEncrypt.Encrypt(Room));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.PilihRoom, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.PilihRoom, form);
         yield return www.SendWebRequest();
+        if (www.result != UnityWebRequest.Result.Success)
+        {
+            loading.SetActive(false);
+            CekMeja = true;
+            yield break;
+        }
 
         meja = new MejaArray();
         meja = JsonUtility.FromJson<MejaArray>(www.downloadHandler.text);

@@ -80,8 +80,13 @@ public class BankScript : MonoBehaviour
     IEnumerator InformasiRekeningProgress()
     {
       loading.SetActive(true);
-      UnityWebRequest www = UnityWebRequest.Get(DataStatic.InformasiRekening);
+      using UnityWebRequest www = UnityWebRequest.Get(DataStatic.InformasiRekening);
       yield return www.SendWebRequest();
+      if(www.result != UnityWebRequest.Result.Success)
+      {
+        loading.SetActive(false);
+        yield break;
+      }
       string getInformasiBank = AESEncrypt.Decrypt(www.downloadHandler.text);
       InfoRekening.text = getInformasiBank;
       yield return null;
@@ -96,8 +101,13 @@ public class BankScript : MonoBehaviour
       loading.SetActive(true);
       WWWForm form = new WWWForm();
       form.AddField("user",AESEncrypt.Encrypt(Username.text));
-      UnityWebRequest www = UnityWebRequest.Post(DataStatic.KonfirmasiDeposit,form);
+      using UnityWebRequest www = UnityWebRequest.Post(DataStatic.KonfirmasiDeposit,form);
       yield return www.SendWebRequest();
+      if(www.result != UnityWebRequest.Result.Success)
+      {
+        loading.SetActive(false);
+        yield break;
+      }
       string[] word = AESEncrypt.Decrypt(www.downloadHandler.text).Split('>');
       UsernameKonfirmasiDeposit.text = Username.text.ToUpper();
       BankKonfirmasiDeposit.text = word[0].ToUpper();
@@ -115,9 +125,8 @@ public class BankScript : MonoBehaviour
       }
       else
       {
-        if(int.Parse(NilaiRupiahKonfirmasiDeposit.text) >= 100000)
+        if(int.TryParse(NilaiRupiahKonfirmasiDeposit.text, out int homogen) && homogen >= 100000)
         {
-          int homogen = int.Parse(NilaiRupiahKonfirmasiDeposit.text);
           int hasil = homogen/100;
           NilaiRupiahKonfirmasiDeposit.text = homogen.ToString();
           NilaiCoinKonfirmasiDeposit.text = hasil.ToString();
@@ -148,7 +157,7 @@ public class BankScript : MonoBehaviour
           }
           else
           {
-            if(NilaiRupiahKonfirmasiDeposit.text.Length == 0)
+            if(NilaiRupiahKonfirmasiDeposit.text.Length == 0 || NilaiCoinKonfirmasiDeposit.text.Length == 0)
             {
               PeringatanPlay.instance.PopupText("NILAI DEPOSIT BELUM DIISI");
             }
@@ -169,7 +178,7 @@ public class BankScript : MonoBehaviour
       form.AddField("nomerrekening",AESEncrypt.Encrypt(NomerRekeningKonfirmasiDeposit.text));
       form.AddField("rupiah",AESEncrypt.Encrypt(NilaiRupiahKonfirmasiDeposit.text));
       form.AddField("deposit",AESEncrypt.Encrypt(NilaiCoinKonfirmasiDeposit.text));
-      UnityWebRequest www = UnityWebRequest.Post(DataStatic.KirimKonfirmasiDeposit,form);
+      using UnityWebRequest www = UnityWebRequest.Post(DataStatic.KirimKonfirmasiDeposit,form);
       yield return www.SendWebRequest();
       loading.SetActive(false);
       if(www.downloadHandler.text == "Success")
@@ -195,8 +204,13 @@ public class BankScript : MonoBehaviour
       loading.SetActive(true);
       WWWForm form = new WWWForm();
       form.AddField("user",AESEncrypt.Encrypt(Username.text));
-      UnityWebRequest www = UnityWebRequest.Post(DataStatic.KonfirmasiDeposit,form);
+      using UnityWebRequest www = UnityWebRequest.Post(DataStatic.KonfirmasiDeposit,form);
       yield return www.SendWebRequest();
+      if(www.result != UnityWebRequest.Result.Success)
+      {
+        loading.SetActive(false);
+        yield break;
+      }
       string[] word = AESEncrypt.Decrypt(www.downloadHandler.text).Split('>');
       UsernamePenarikanDeposit.text = Username.text.ToUpper();
       BankPenarikanDeposit.text = word[0].ToUpper();
@@ -287,7 +301,7 @@ public class BankScript : MonoBehaviour
       form.AddField("depositawal",AESEncrypt.Encrypt(Deposit.text));
       form.AddField("credit",AESEncrypt.Encrypt(Credit.text));
       form.AddField("creditkali",AESEncrypt.Encrypt(parseCredit.ToString()));
-      UnityWebRequest www = UnityWebRequest.Post(DataStatic.KirimPenarikanDeposit,form);
+      using UnityWebRequest www = UnityWebRequest.Post(DataStatic.KirimPenarikanDeposit,form);
       yield return www.SendWebRequest();
       loading.SetActive(false);
       if(www.downloadHandler.text == "Success")
@@ -319,8 +333,13 @@ public class BankScript : MonoBehaviour
       loading.SetActive(true);
       WWWForm form = new WWWForm();
       form.AddField("user",AESEncrypt.Encrypt(Username.text));
-      UnityWebRequest www = UnityWebRequest.Post(DataStatic.PenerimaDeposit,form);
+      using UnityWebRequest www = UnityWebRequest.Post(DataStatic.PenerimaDeposit,form);
       yield return www.SendWebRequest();
+      if(www.result != UnityWebRequest.Result.Success)
+      {
+        loading.SetActive(false);
+        yield break;
+      }
       UsernameTransferDeposit.text = Username.text;
       if(www.downloadHandler.text == "kosong")
       {
@@ -412,7 +431,7 @@ public class BankScript : MonoBehaviour
       form.AddField("depositawal",AESEncrypt.Encrypt(Deposit.text));
       form.AddField("credit",AESEncrypt.Encrypt(Credit.text));
       form.AddField("creditkali",AESEncrypt.Encrypt(parseCredit.ToString()));
-      UnityWebRequest www = UnityWebRequest.Post(DataStatic.KirimTransferDeposit,form);
+      using UnityWebRequest www = UnityWebRequest.Post(DataStatic.KirimTransferDeposit,form);
       yield return www.SendWebRequest();
       loading.SetActive(false);
       if(www.downloadHandler.text == "Success")

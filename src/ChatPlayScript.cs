@@ -34,9 +34,12 @@ public class ChatPlayScript : MonoBehaviour
       loading.SetActive(true);
       WWWForm form = new WWWForm();
       form.AddField("status",AESEncrypt.Encrypt("PLAY"));
-      UnityWebRequest www = UnityWebRequest.Post(DataStatic.PesanPertamaChat,form);
+      using UnityWebRequest www = UnityWebRequest.Post(DataStatic.PesanPertamaChat,form);
       yield return www.SendWebRequest();
-      Chatting.text += AESEncrypt.Decrypt(www.downloadHandler.text)+"\n\n";
+      if(www.result == UnityWebRequest.Result.Success)
+      {
+        Chatting.text += AESEncrypt.Decrypt(www.downloadHandler.text)+"\n\n";
+      }
       yield return null;
       loading.SetActive(false);
     }
@@ -44,9 +47,9 @@ public class ChatPlayScript : MonoBehaviour
     {
       WWWForm form = new WWWForm();
       form.AddField("user",AESEncrypt.Encrypt(Username.text));
-      UnityWebRequest www = UnityWebRequest.Post(DataStatic.TerimaPesanChat,form);
+      using UnityWebRequest www = UnityWebRequest.Post(DataStatic.TerimaPesanChat,form);
       yield return www.SendWebRequest();
-      if(www.downloadHandler.text != "null")
+      if(www.result == UnityWebRequest.Result.Success && www.downloadHandler.text != "null")
       {
         Chatting.text += "Operator : "+AESEncrypt.Decrypt(www.downloadHandler.text)+"\n";
       }
@@ -69,9 +72,9 @@ public class ChatPlayScript : MonoBehaviour
       form.AddField("dari",AESEncrypt.Encrypt(Username.text));
       form.AddField("ke",AESEncrypt.Encrypt(Penerima));
       form.AddField("pesan",AESEncrypt.Encrypt(Pesan.text));
-      UnityWebRequest www = UnityWebRequest.Post(DataStatic.KirimPesanChat,form);
+      using UnityWebRequest www = UnityWebRequest.Post(DataStatic.KirimPesanChat,form);
       yield return www.SendWebRequest();
-      if(www.downloadHandler.text != "null")
+      if(www.result == UnityWebRequest.Result.Success && www.downloadHandler.text != "null")
       {
         string[] s = AESEncrypt.Decrypt(www.downloadHandler.text).Split('>');
         Chatting.text += s[0]+" : "+s[1]+"\n";

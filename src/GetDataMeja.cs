@@ -52,8 +52,12 @@ public class TableDetail : MonoBehaviour
         form.AddField("user", AESEncrypt.Encrypt(MenuPanel.instance.Username.text));
         form.AddField("meja", AESEncrypt.Encrypt(meja.text));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.MasukMeja, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.MasukMeja, form);
         yield return www.SendWebRequest();
+        if (www.result != UnityWebRequest.Result.Success)
+        {
+            yield break;
+        }
 
         DataMeja = new GetDataMeja();
         DataMeja = JsonUtility.FromJson<GetDataMeja>(www.downloadHandler.text);
@@ -218,7 +222,7 @@ public class TableDetail : MonoBehaviour
         form.AddField("meja", AESEncrypt.Encrypt(meja));
         form.AddField("room", AESEncrypt.Encrypt(room));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.MasukTipe, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.MasukTipe, form);
         yield return www.SendWebRequest();
 
     }

@@ -38,8 +38,13 @@ public class HistoryDetail : MonoBehaviour
         WWWForm form = new WWWForm();
         form.AddField("meja", AESEncrypt.Encrypt(meja.ToString()));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.HistoriMeja, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.HistoriMeja, form);
         yield return www.SendWebRequest();
+        if (www.result != UnityWebRequest.Result.Success)
+        {
+            loading.SetActive(false);
+            yield break;
+        }
 
         histori = JsonUtility.FromJson<CekHistori>(www.downloadHandler.text);
 

@@ -16,7 +16,7 @@ public static class MD5Script
     public static string Encrypt(string strToEncrypt)
     {
         byte[] byt = new UTF8Encoding().GetBytes(strToEncrypt);
-        MD5CryptoServiceProvider crypto = new MD5CryptoServiceProvider();
+        using MD5CryptoServiceProvider crypto = new MD5CryptoServiceProvider();
         byte[] bb = crypto.ComputeHash(byt);
         string enc = null;
         for (int i = 0; i < bb.Length; i++)

@@ -590,15 +590,19 @@ void scanKembarAcakKartu()
     }
     
     /// <summary>
-    /// Fetches the encrypted deal, decrypts it into eData and parses it. The reply text goes to
-    /// AESEncrypt.Decrypt as received, with no check of the request result in between.
+    /// Fetches the encrypted deal, decrypts it into eData and parses it. A failed request ends it
+    /// here, before the reply text reaches AESEncrypt.Decrypt.
     /// </summary>
     public IEnumerator step2()
     {
-        UnityWebRequest www = UnityWebRequest.Get(DataStatic.Step2);
+        using UnityWebRequest www = UnityWebRequest.Get(DataStatic.Step2);
         // Yielding the send operation resumes this coroutine only after the request has finished,
         // so downloadHandler.text holds the whole body.
         yield return www.SendWebRequest();
+        if (www.result != UnityWebRequest.Result.Success)
+        {
+            yield break;
+        }
         // Everything after this reads eData. It must be the plain deal text, at least 14
         // characters long.
         eData = AESEncrypt.Decrypt(www.downloadHandler.text);

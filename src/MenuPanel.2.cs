@@ -1203,7 +1203,7 @@ public partial class MenuPanel : MonoBehaviour
 		form.AddField("user", AESEncrypt.Encrypt(Username.text));
 
 		form.AddField("colok", AESEncrypt.Encrypt(AngkaFull.text));
-		UnityWebRequest www = UnityWebRequest.Post(DataStatic.UbahColok, form);
+		using UnityWebRequest www = UnityWebRequest.Post(DataStatic.UbahColok, form);
 		yield return www.SendWebRequest();
 	}
 

@@ -136,7 +136,7 @@ public partial class MenuPanel : MonoBehaviour
         form.AddField("kartu", AESEncrypt.Encrypt(PilihGame));
         form.AddField("port", AESEncrypt.Encrypt(Port));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.KeluarCoin, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.KeluarCoin, form);
         yield return www.SendWebRequest();
     }
 
@@ -165,7 +165,7 @@ public partial class MenuPanel : MonoBehaviour
         form.AddField("kartu", AESEncrypt.Encrypt(PilihGame));
         form.AddField("port", AESEncrypt.Encrypt(Port));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.MasukCoin, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.MasukCoin, form);
         yield return www.SendWebRequest();
     }
     //------------------------------------------------------------------

@@ -1006,7 +1006,8 @@ public partial class MenuPanel : MonoBehaviour
         form.AddField("bet", AESEncrypt.Encrypt(lSatu + lDua + lTiga + lEmpat + lLima + lEnam + lTujuh));
         form.AddField("jp", AESEncrypt.Encrypt(Jp));
 
-        yield return UnityWebRequest.Post(DataStatic.MasukKartu, form).SendWebRequest();
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.MasukKartu, form);
+        yield return www.SendWebRequest();
     }
 
     void masukExt()

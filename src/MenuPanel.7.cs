@@ -104,8 +104,12 @@ public partial class MenuPanel : MonoBehaviour
         form.AddField("coinakhir", AESEncrypt.Encrypt(akhir.ToString()));
         form.AddField("bet", AESEncrypt.Encrypt(bet.ToString()));
         form.AddField("namanya", AESEncrypt.Encrypt(namanya));
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.RefreshWin, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.RefreshWin, form);
         yield return www.SendWebRequest();
+        if (www.result != UnityWebRequest.Result.Success)
+        {
+            yield break;
+        }
         string DataAngka = AESEncrypt.Decrypt(www.downloadHandler.text);
         string[] ptgPemecah = DataAngka.Split('>');
         if (ptgPemecah[0] == "KARTU")
@@ -144,8 +148,12 @@ public partial class MenuPanel : MonoBehaviour
         form.AddField("port", AESEncrypt.Encrypt(Port));
         form.AddField("win", AESEncrypt.Encrypt(menang.ToString()));
         form.AddField("bet", AESEncrypt.Encrypt(bet.ToString()));
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.Refresh, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.Refresh, form);
         yield return www.SendWebRequest();
+        if (www.result != UnityWebRequest.Result.Success)
+        {
+            yield break;
+        }
         string DataAngka = AESEncrypt.Decrypt(www.downloadHandler.text);
         string[] ptgPemecah = DataAngka.Split('>');
         if (ptgPemecah[0] == "KARTU")
@@ -482,7 +490,7 @@ public partial class MenuPanel : MonoBehaviour
                 if (Colok1 == "") { Colok1 = bLima.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bLima.Substring(1, 1); }
                 else if (Colok3 == "") { Colok3 = bLima.Substring(1, 1); }
-                if (TutupColok1 == "") { TutupColok1 = "5712"; }
+                if (TutupColok1 == "") { TutupColok1 = "57"; }
                 else if (TutupColok2 == "") { TutupColok2 = "57"; }
                 else if (TutupColok3 == "") { TutupColok3 = "57"; }
                 v5 = true; v7 = true;

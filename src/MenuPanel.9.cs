@@ -15,8 +15,13 @@ public partial class MenuPanel : MonoBehaviour
     public IEnumerator ShowPesanPertama()
     {
         loading.SetActive(true);
-        UnityWebRequest www = UnityWebRequest.Get(DataStatic.PesanPertama);
+        using UnityWebRequest www = UnityWebRequest.Get(DataStatic.PesanPertama);
         yield return www.SendWebRequest();
+        if (www.result != UnityWebRequest.Result.Success)
+        {
+            loading.SetActive(false);
+            yield break;
+        }
 
         string[] s = AESEncrypt.Decrypt(www.downloadHandler.text).Split('>');
         PesanPertamaText.text = s[0]; PesanPertamaText.text += "\n" + s[1]; PesanPertamaText.text += "\n" + s[2];
@@ -31,7 +36,7 @@ public partial class MenuPanel : MonoBehaviour
         WWWForm form = new WWWForm();
         form.AddField("port", AESEncrypt.Encrypt(Port));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.CekPort, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.CekPort, form);
         yield return www.SendWebRequest();
 
         if (www.downloadHandler.text == "0")
@@ -62,7 +67,7 @@ public partial class MenuPanel : MonoBehaviour
         form.AddField("user", AESEncrypt.Encrypt(Username.text));
         form.AddField("onoff", AESEncrypt.Encrypt(HapusPesan));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.CekPesan, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.CekPesan, form);
         yield return www.SendWebRequest();
 
         if (www.downloadHandler.text == "1")
@@ -79,8 +84,13 @@ public partial class MenuPanel : MonoBehaviour
         WWWForm form = new WWWForm();
         form.AddField("user", AESEncrypt.Encrypt(Username.text));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.CekDeposit, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.CekDeposit, form);
         yield return www.SendWebRequest();
+        if (www.result != UnityWebRequest.Result.Success)
+        {
+            CekKirimanDeposit = true;
+            yield break;
+        }
         string[] s = AESEncrypt.Decrypt(www.downloadHandler.text).Split('>');
 
         if (s[0] == "KIRIMAN")
@@ -202,7 +212,7 @@ public partial class MenuPanel : MonoBehaviour
         form.AddField("deposit", AESEncrypt.Encrypt(Deposit.text));
         form.AddField("credit", AESEncrypt.Encrypt(credit.ToString()));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.Pembukuan, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.Pembukuan, form);
         yield return www.SendWebRequest();
 
         if (www.downloadHandler.text == "Success")
@@ -265,7 +275,7 @@ public partial class MenuPanel : MonoBehaviour
         form.AddField("credit", AESEncrypt.Encrypt(credit.ToString()));
         form.AddField("meja", AESEncrypt.Encrypt(Convert.ToString(int.Parse(Meja.text))));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.KeluarMeja, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.KeluarMeja, form);
         yield return www.SendWebRequest();
 
         if (www.downloadHandler.text == "Success")
@@ -377,7 +387,7 @@ public partial class MenuPanel : MonoBehaviour
         form.AddField("meja", AESEncrypt.Encrypt(Convert.ToString(int.Parse(Meja.text))));
         form.AddField("port", AESEncrypt.Encrypt(Port));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.Keluar, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.Keluar, form);
         yield return www.SendWebRequest();
 
         if (www.downloadHandler.text == "Success")
@@ -399,7 +409,7 @@ public partial class MenuPanel : MonoBehaviour
         form.AddField("deposit", AESEncrypt.Encrypt(Deposit.text));
         form.AddField("port", AESEncrypt.Encrypt(Port));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.Logout, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.Logout, form);
         yield return www.SendWebRequest();
 
         if (www.downloadHandler.text == "Success")
@@ -445,7 +455,7 @@ public partial class MenuPanel : MonoBehaviour
         form.AddField("user", AESEncrypt.Encrypt(Username.text));
         form.AddField("port", AESEncrypt.Encrypt(Port));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.Gantung, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.Gantung, form);
         yield return www.SendWebRequest();
 
         if (www.downloadHandler.text == "Success")
@@ -558,8 +568,12 @@ public partial class MenuPanel : MonoBehaviour
 
     public IEnumerator step()
     {
-        UnityWebRequest www = UnityWebRequest.Get(DataStatic.Step);
+        using UnityWebRequest www = UnityWebRequest.Get(DataStatic.Step);
         yield return www.SendWebRequest();
+        if (www.result != UnityWebRequest.Result.Success)
+        {
+            yield break;
+        }
 
         eData = AESEncrypt.Decrypt(www.downloadHandler.text);
         yield return null;

@@ -106,7 +106,7 @@ public partial class MenuPanel : MonoBehaviour
         Port = DataGlobal.instance.Port;
 
         // Dates are loaded first, and AwalMain is only started from inside CekTanggal once they
-        // are set.
+        // are set or their request has failed.
         StartCoroutine(CekTanggal());
 
         m_textRectTransform = TextBerjalan.GetComponent<RectTransform>();
@@ -145,8 +145,14 @@ public partial class MenuPanel : MonoBehaviour
         form.AddField("NoPeng", AESEncrypt.Encrypt(tempPengumuman.ToString()));
         form.AddField("NoWin", AESEncrypt.Encrypt(tempWinner.ToString()));
 
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.Pengumuman, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.Pengumuman, form);
         yield return www.SendWebRequest();
+        if (www.result != UnityWebRequest.Result.Success)
+        {
+            // The last text scrolls again, and the next announcement is fetched when it ends.
+            okToScroll = true;
+            yield break;
+        }
         // The reply is "announcement number#winner number#text", and the first two must parse as
         // integers.
         string[] hpAnnouncement = AESEncrypt.Decrypt(www.downloadHandler.text).Split('#');
@@ -230,7 +236,7 @@ public partial class MenuPanel : MonoBehaviour
                 scrollPosition = -290;
                 TextBerjalan.gameObject.SetActive(false);
                 // The coroutine clears okToScroll before its first yield, so the hidden text is
-                // not moved again until the new one is loaded.
+                // not moved again until the new one is loaded or the request fails.
                 UpdateAnnouncement();
             }
         }
@@ -282,8 +288,13 @@ public partial class MenuPanel : MonoBehaviour
 
     public IEnumerator CekTanggal()
     {
-        UnityWebRequest www = UnityWebRequest.Get(DataStatic.CekTanggal);
+        using UnityWebRequest www = UnityWebRequest.Get(DataStatic.CekTanggal);
         yield return www.SendWebRequest();
+        if (www.result != UnityWebRequest.Result.Success)
+        {
+            StartCoroutine(AwalMain());
+            yield break;
+        }
         // The reply holds two dates separated by '>'.
         string[] hpcektanggal = AESEncrypt.Decrypt(www.downloadHandler.text).Split('>');
         // Turns a "yyyy-MM-dd" string into "dd-MM-yyyy".
@@ -299,8 +310,14 @@ public partial class MenuPanel : MonoBehaviour
     {
         WWWForm form = new WWWForm();
         form.AddField("user", AESEncrypt.Encrypt(Username.text));
-        UnityWebRequest www = UnityWebRequest.Post(DataStatic.AwalMain, form);
+        using UnityWebRequest www = UnityWebRequest.Post(DataStatic.AwalMain, form);
         yield return www.SendWebRequest();
+        // A failed request is neither a saved game nor the "null" reply, so nothing is restored
+        // and no fresh game replaces the one the server keeps.
+        if (www.result != UnityWebRequest.Result.Success)
+        {
+            yield break;
+        }
         // The raw reply "null" is compared before decrypting and means there is no game to
         // restore, so fresh cards are dealt.
         if (www.downloadHandler.text == "null")
