@@ -90,6 +90,19 @@ public class Bank
     }
 
     [Fact]
+    public void PermintaanGagalMenutupLoading()
+    {
+        using var p = new Permainan();
+        p.Main();
+        foreach (var (alamat, tombol) in new[] { ("InformasiRekening", "InformasiRekening"), ("KonfirmasiDeposit", "KonfirmasiDeposit"), ("KonfirmasiDeposit", "PenarikanDeposit"), ("PenerimaDeposit", "PenerimaDeposit") })
+        {
+            p.Server.Operator("gagal " + alamat);
+            p.Do("BankScript." + tombol);
+            Assert.False(Permainan.Field<GameObject>(Object(), "loading").activeSelf);
+        }
+    }
+
+    [Fact]
     public void TampilkanSandi()
     {
         using var p = new Permainan();

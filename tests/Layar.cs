@@ -44,6 +44,27 @@ public class Layar
     }
 
     [Fact]
+    public void PermintaanAwalGagal()
+    {
+        using var p = new Permainan();
+        p.Server.Operator("gagal CekTanggal");
+        p.Server.Operator("gagal PesanPertama");
+        p.Main();
+        Assert.True(Permainan.Field<GameObject>(p.Menu, "PesanPertamaCanvas").activeSelf);
+        Assert.False(Permainan.Field<GameObject>(p.Menu, "loading").activeSelf);
+        p.Duduk("x5", 2, 0.05f);
+        p.Do("MenuPanel.bet", "quit");
+        Assert.Empty(PlayerLoop.errors);
+
+        p.Server.Operator("gagal AwalMain");
+        p.Main();
+        Assert.Equal("", p.Menu.Meja.text);
+        Assert.Empty(PlayerLoop.errors);
+        p.Main();
+        Assert.Equal("055", p.Menu.Meja.text);
+    }
+
+    [Fact]
     public void PengumumanBergantiDanLaguMenang()
     {
         using var p = new Permainan();

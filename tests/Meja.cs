@@ -40,6 +40,22 @@ public class Meja
     }
 
     [Fact]
+    public void DaftarDanHistoriGagalDimuat()
+    {
+        using var p = new Permainan();
+        p.Main();
+        p.Server.Operator("gagal PilihRoom");
+        p.Do("open AllTable", "AllTable.ActivateWindowRoom10c");
+        Assert.False(Permainan.Field<GameObject>(AllTable.instance, "loading").activeSelf);
+        p.Do("AllTable.ActivateWindowRoom10c");
+        Assert.Equal(3, Baris().Length);
+
+        p.Server.Operator("gagal HistoriMeja");
+        p.Do("TableDetail#1.SelectHistory");
+        Assert.False(Permainan.Field<GameObject>(HistoryDetail.instance, "loading").activeSelf);
+    }
+
+    [Fact]
     public void DudukDiMejaKosong()
     {
         using var p = new Permainan();

@@ -56,6 +56,8 @@ public class Obrolan
     {
         using var p = new Permainan();
         p.Main();
+        p.Server.Operator("gagal CekDeposit");
+        p.Do("wait 3");
         p.Server.Operator("deposit budi 500");
         p.Do("wait 3");
         Assert.Equal("1500", p.Menu.Deposit.text);

@@ -134,6 +134,29 @@ public class Putaran
     }
 
     [Fact]
+    public void PermintaanRondeGagal()
+    {
+        const string FullHouse4 = "cKdKhKc4d4s9h2 X FH 67";
+        using var p = new Permainan(Mati, FullHouse4, Mati);
+        p.Main();
+        p.Duduk("10c", 1, 0.05f);
+        p.Do("MenuPanel.bet", "MenuPanel.deal", "wait 2");
+        p.Menu.AngkaFull.text = "3";
+        p.Server.Operator("gagal Step");
+        p.Do("MenuPanel.UbahColok");
+        p.Server.Operator("gagal Step2");
+        p.Do("MenuPanel.bet");
+        Assert.Equal(FullHouse4, p.Menu.eData);
+        Assert.Empty(PlayerLoop.errors);
+
+        p.Main("sari", "500");
+        p.Duduk("10c", 3, 0.05f);
+        p.Server.Operator("gagal Refresh");
+        p.Do("MenuPanel.bet", "MenuPanel.deal", "wait 2");
+        Assert.Equal(Mati, p.Menu.eData);
+    }
+
+    [Fact]
     public void JackpotDikejarLaluDibayar()
     {
         using var p = new Permainan(Mati, FullHouse, Mati);
