@@ -104,22 +104,22 @@ public partial class MenuPanel : MonoBehaviour
 		}
 		else
 		{
-			// One flag per position, in order 1 to 7: es, et, ex, ey, ez, eas, eby. A position
-			// joins at most one pair, so every recorded pair is disjoint.
-			bool es = false;
-			bool et = false;
-			bool ex = false;
-			bool ey = false;
-			bool ez = false;
-			bool eas = false;
-			bool eby = false;
+			// One flag per position, KartuPasang1 to KartuPasang7. A position joins at most one pair,
+			// so every recorded pair is disjoint.
+			bool KartuPasang1 = false;
+			bool KartuPasang2 = false;
+			bool KartuPasang3 = false;
+			bool KartuPasang4 = false;
+			bool KartuPasang5 = false;
+			bool KartuPasang6 = false;
+			bool KartuPasang7 = false;
 
 			// Pairs are tried in fixed order 1-2, 1-3 … 6-7, and the first free partner wins. With
 			// equal ranks on positions 1, 2 and 3, only "12" is stored, because 1-3 and 2-3 are
-			// blocked by es and et. With equal ranks on 1, 2, 3 and 4, "12" and "34" are stored
-			// with the same rank. Substring(1, 1) throws if any card string is shorter than two
-			// characters.
-			if (bSatu.Substring(1, 1) == bDua.Substring(1, 1) && es == false && et == false)
+			// blocked by KartuPasang1 and KartuPasang2. With equal ranks on 1, 2, 3 and 4, "12" and
+			// "34" are stored with the same rank. Substring(1, 1) throws if any card string is
+			// shorter than two characters.
+			if (bSatu.Substring(1, 1) == bDua.Substring(1, 1) && KartuPasang1 == false && KartuPasang2 == false)
 			{
 				// The rank goes into the first empty Colok slot. Seven positions allow at most
 				// three disjoint pairs, so three slots hold every pair found here when they start
@@ -152,11 +152,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "12";
 				}
-				es = true;
-				et = true;
+				KartuPasang1 = true;
+				KartuPasang2 = true;
 			}
 
-			if (bSatu.Substring(1, 1) == bTiga.Substring(1, 1) && es == false && ex == false)
+			if (bSatu.Substring(1, 1) == bTiga.Substring(1, 1) && KartuPasang1 == false && KartuPasang3 == false)
 			{
 				
 				if (Colok1 == "")
@@ -184,11 +184,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "13";
 				}
-				es = true;
-				ex = true;
+				KartuPasang1 = true;
+				KartuPasang3 = true;
 			}
 
-			if (bSatu.Substring(1, 1) == bEmpat.Substring(1, 1) && es == false && ey == false)
+			if (bSatu.Substring(1, 1) == bEmpat.Substring(1, 1) && KartuPasang1 == false && KartuPasang4 == false)
 			{
 				
 				if (Colok1 == "")
@@ -216,11 +216,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "14";
 				}
-				es = true;
-				ey = true;
+				KartuPasang1 = true;
+				KartuPasang4 = true;
 			}
 
-			if (bSatu.Substring(1, 1) == bLima.Substring(1, 1) && es == false && ez == false)
+			if (bSatu.Substring(1, 1) == bLima.Substring(1, 1) && KartuPasang1 == false && KartuPasang5 == false)
 			{
 				
 				if (Colok1 == "")
@@ -248,11 +248,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "15";
 				}
-				es = true;
-				ez = true;
+				KartuPasang1 = true;
+				KartuPasang5 = true;
 			}
 
-			if (bSatu.Substring(1, 1) == bEnam.Substring(1, 1) && es == false && eas == false)
+			if (bSatu.Substring(1, 1) == bEnam.Substring(1, 1) && KartuPasang1 == false && KartuPasang6 == false)
 			{
 				
 				if (Colok1 == "")
@@ -280,11 +280,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "16";
 				}
-				es = true;
-				eas = true;
+				KartuPasang1 = true;
+				KartuPasang6 = true;
 			}
 
-			if (bSatu.Substring(1, 1) == bTujuh.Substring(1, 1) && es == false && eby == false)
+			if (bSatu.Substring(1, 1) == bTujuh.Substring(1, 1) && KartuPasang1 == false && KartuPasang7 == false)
 			{
 				
 				if (Colok1 == "")
@@ -313,11 +313,11 @@ public partial class MenuPanel : MonoBehaviour
 					TutupColok3 = "17";
 				}
 
-				es = true;
-				eby = true;
+				KartuPasang1 = true;
+				KartuPasang7 = true;
 			}
 
-			if (bDua.Substring(1, 1) == bTiga.Substring(1, 1) && et == false && ex == false)
+			if (bDua.Substring(1, 1) == bTiga.Substring(1, 1) && KartuPasang2 == false && KartuPasang3 == false)
 			{
 
 				if (Colok1 == "")
@@ -345,11 +345,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "23";
 				}
-				et = true;
-				ex = true;
+				KartuPasang2 = true;
+				KartuPasang3 = true;
 			}
 
-			if (bDua.Substring(1, 1) == bEmpat.Substring(1, 1) && et == false && ey == false)
+			if (bDua.Substring(1, 1) == bEmpat.Substring(1, 1) && KartuPasang2 == false && KartuPasang4 == false)
 			{
 
 				if (Colok1 == "")
@@ -377,11 +377,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "24";
 				}
-				et = true;
-				ey = true;
+				KartuPasang2 = true;
+				KartuPasang4 = true;
 			}
 
-			if (bDua.Substring(1, 1) == bLima.Substring(1, 1) && et == false && ez == false)
+			if (bDua.Substring(1, 1) == bLima.Substring(1, 1) && KartuPasang2 == false && KartuPasang5 == false)
 			{
 
 				if (Colok1 == "")
@@ -409,11 +409,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "25";
 				}
-				et = true;
-				ez = true;
+				KartuPasang2 = true;
+				KartuPasang5 = true;
 			}
 
-			if (bDua.Substring(1, 1) == bEnam.Substring(1, 1) && et == false && eas == false)
+			if (bDua.Substring(1, 1) == bEnam.Substring(1, 1) && KartuPasang2 == false && KartuPasang6 == false)
 			{
 
 				if (Colok1 == "")
@@ -441,11 +441,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "26";
 				}
-				et = true;
-				eas = true;
+				KartuPasang2 = true;
+				KartuPasang6 = true;
 			}
 
-			if (bDua.Substring(1, 1) == bTujuh.Substring(1, 1) && et == false && eby == false)
+			if (bDua.Substring(1, 1) == bTujuh.Substring(1, 1) && KartuPasang2 == false && KartuPasang7 == false)
 			{
 
 				if (Colok1 == "")
@@ -473,11 +473,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "27";
 				}
-				et = true;
-				eby = true;
+				KartuPasang2 = true;
+				KartuPasang7 = true;
 			}
 
-			if (bTiga.Substring(1, 1) == bEmpat.Substring(1, 1) && ex == false && ey == false)
+			if (bTiga.Substring(1, 1) == bEmpat.Substring(1, 1) && KartuPasang3 == false && KartuPasang4 == false)
 			{
 
 				if (Colok1 == "")
@@ -505,11 +505,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "34";
 				}
-				ex = true;
-				ey = true;
+				KartuPasang3 = true;
+				KartuPasang4 = true;
 			}
 
-			if (bTiga.Substring(1, 1) == bLima.Substring(1, 1) && ex == false && ez == false)
+			if (bTiga.Substring(1, 1) == bLima.Substring(1, 1) && KartuPasang3 == false && KartuPasang5 == false)
 			{
 
 				if (Colok1 == "")
@@ -537,11 +537,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "35";
 				}
-				ex = true;
-				ez = true;
+				KartuPasang3 = true;
+				KartuPasang5 = true;
 			}
 
-			if (bTiga.Substring(1, 1) == bEnam.Substring(1, 1) && ex == false && eas == false)
+			if (bTiga.Substring(1, 1) == bEnam.Substring(1, 1) && KartuPasang3 == false && KartuPasang6 == false)
 			{
 
 				if (Colok1 == "")
@@ -569,11 +569,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "36";
 				}
-				ex = true;
-				eas = true;
+				KartuPasang3 = true;
+				KartuPasang6 = true;
 			}
 
-			if (bTiga.Substring(1, 1) == bTujuh.Substring(1, 1) && ex == false && eby == false)
+			if (bTiga.Substring(1, 1) == bTujuh.Substring(1, 1) && KartuPasang3 == false && KartuPasang7 == false)
 			{
 
 				if (Colok1 == "")
@@ -601,11 +601,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "37";
 				}
-				ex = true;
-				eby = true;
+				KartuPasang3 = true;
+				KartuPasang7 = true;
 			}
 
-			if (bEmpat.Substring(1, 1) == bLima.Substring(1, 1) && ey == false && ez == false)
+			if (bEmpat.Substring(1, 1) == bLima.Substring(1, 1) && KartuPasang4 == false && KartuPasang5 == false)
 			{
 
 				if (Colok1 == "")
@@ -633,11 +633,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "45";
 				}
-				ey = true;
-				ez = true;
+				KartuPasang4 = true;
+				KartuPasang5 = true;
 			}
 
-			if (bEmpat.Substring(1, 1) == bEnam.Substring(1, 1) && ey == false && eas == false)
+			if (bEmpat.Substring(1, 1) == bEnam.Substring(1, 1) && KartuPasang4 == false && KartuPasang6 == false)
 			{
 
 				if (Colok1 == "")
@@ -665,11 +665,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "46";
 				}
-				ey = true;
-				eas = true;
+				KartuPasang4 = true;
+				KartuPasang6 = true;
 			}
 
-			if (bEmpat.Substring(1, 1) == bTujuh.Substring(1, 1) && ey == false && eby == false)
+			if (bEmpat.Substring(1, 1) == bTujuh.Substring(1, 1) && KartuPasang4 == false && KartuPasang7 == false)
 			{
 
 				if (Colok1 == "")
@@ -697,11 +697,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "47";
 				}
-				ey = true;
-				eby = true;
+				KartuPasang4 = true;
+				KartuPasang7 = true;
 			}
 
-			if (bLima.Substring(1, 1) == bEnam.Substring(1, 1) && ez == false && eas == false)
+			if (bLima.Substring(1, 1) == bEnam.Substring(1, 1) && KartuPasang5 == false && KartuPasang6 == false)
 			{
 
 				if (Colok1 == "")
@@ -729,11 +729,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "56";
 				}
-				ez = true;
-				eas = true;
+				KartuPasang5 = true;
+				KartuPasang6 = true;
 			}
 
-			if (bLima.Substring(1, 1) == bTujuh.Substring(1, 1) && ez == false && eby == false)
+			if (bLima.Substring(1, 1) == bTujuh.Substring(1, 1) && KartuPasang5 == false && KartuPasang7 == false)
 			{
 
 				if (Colok1 == "")
@@ -761,11 +761,11 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "57";
 				}
-				ez = true;
-				eby = true;
+				KartuPasang5 = true;
+				KartuPasang7 = true;
 			}
 
-			if (bEnam.Substring(1, 1) == bTujuh.Substring(1, 1) && eby == false && eas == false)
+			if (bEnam.Substring(1, 1) == bTujuh.Substring(1, 1) && KartuPasang7 == false && KartuPasang6 == false)
 			{
 
 				if (Colok1 == "")
@@ -793,8 +793,8 @@ public partial class MenuPanel : MonoBehaviour
 				{
 					TutupColok3 = "67";
 				}
-				eby = true;
-				eas = true;
+				KartuPasang7 = true;
+				KartuPasang6 = true;
 			}
 
 			// Reached only on the no-duplicate path, after all 21 pairs have been tried.

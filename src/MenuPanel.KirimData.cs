@@ -283,15 +283,15 @@ public partial class MenuPanel : MonoBehaviour
         }
         else
         {
-            Boolean v1 = false;
-            Boolean v2 = false;
-            Boolean v3 = false;
-            Boolean v4 = false;
-            Boolean v5 = false;
-            Boolean v6 = false;
-            Boolean v7 = false;
+            Boolean KartuPasang1 = false;
+            Boolean KartuPasang2 = false;
+            Boolean KartuPasang3 = false;
+            Boolean KartuPasang4 = false;
+            Boolean KartuPasang5 = false;
+            Boolean KartuPasang6 = false;
+            Boolean KartuPasang7 = false;
 
-            if (bSatu.Substring(1, 1) == bDua.Substring(1, 1) && v1 == false && v2 == false)
+            if (bSatu.Substring(1, 1) == bDua.Substring(1, 1) && KartuPasang1 == false && KartuPasang2 == false)
             {
                 if (Colok1 == "") { Colok1 = bSatu.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bSatu.Substring(1, 1); }
@@ -299,9 +299,9 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "12"; }
                 else if (TutupColok2 == "") { TutupColok2 = "12"; }
                 else if (TutupColok3 == "") { TutupColok3 = "12"; }
-                v1 = true; v2 = true;
+                KartuPasang1 = true; KartuPasang2 = true;
             }
-            if (bSatu.Substring(1, 1) == bTiga.Substring(1, 1) && v1 == false && v3 == false)
+            if (bSatu.Substring(1, 1) == bTiga.Substring(1, 1) && KartuPasang1 == false && KartuPasang3 == false)
             {
                 if (Colok1 == "") { Colok1 = bSatu.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bSatu.Substring(1, 1); }
@@ -309,9 +309,9 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "13"; }
                 else if (TutupColok2 == "") { TutupColok2 = "13"; }
                 else if (TutupColok3 == "") { TutupColok3 = "13"; }
-                v1 = true; v3 = true;
+                KartuPasang1 = true; KartuPasang3 = true;
             }
-            if (bSatu.Substring(1, 1) == bEmpat.Substring(1, 1) && v1 == false && v4 == false)
+            if (bSatu.Substring(1, 1) == bEmpat.Substring(1, 1) && KartuPasang1 == false && KartuPasang4 == false)
             {
                 if (Colok1 == "") { Colok1 = bSatu.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bSatu.Substring(1, 1); }
@@ -319,9 +319,9 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "14"; }
                 else if (TutupColok2 == "") { TutupColok2 = "14"; }
                 else if (TutupColok3 == "") { TutupColok3 = "14"; }
-                v1 = true; v4 = true;
+                KartuPasang1 = true; KartuPasang4 = true;
             }
-            if (bSatu.Substring(1, 1) == bLima.Substring(1, 1) && v1 == false && v5 == false)
+            if (bSatu.Substring(1, 1) == bLima.Substring(1, 1) && KartuPasang1 == false && KartuPasang5 == false)
             {
                 if (Colok1 == "") { Colok1 = bSatu.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bSatu.Substring(1, 1); }
@@ -329,9 +329,9 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "15"; }
                 else if (TutupColok2 == "") { TutupColok2 = "15"; }
                 else if (TutupColok3 == "") { TutupColok3 = "15"; }
-                v1 = true; v5 = true;
+                KartuPasang1 = true; KartuPasang5 = true;
             }
-            if (bSatu.Substring(1, 1) == bEnam.Substring(1, 1) && v1 == false && v6 == false)
+            if (bSatu.Substring(1, 1) == bEnam.Substring(1, 1) && KartuPasang1 == false && KartuPasang6 == false)
             {
                 if (Colok1 == "") { Colok1 = bSatu.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bSatu.Substring(1, 1); }
@@ -339,9 +339,9 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "16"; }
                 else if (TutupColok2 == "") { TutupColok2 = "16"; }
                 else if (TutupColok3 == "") { TutupColok3 = "16"; }
-                v1 = true; v6 = true;
+                KartuPasang1 = true; KartuPasang6 = true;
             }
-            if (bSatu.Substring(1, 1) == bTujuh.Substring(1, 1) && v1 == false && v7 == false)
+            if (bSatu.Substring(1, 1) == bTujuh.Substring(1, 1) && KartuPasang1 == false && KartuPasang7 == false)
             {
                 if (Colok1 == "") { Colok1 = bSatu.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bSatu.Substring(1, 1); }
@@ -349,10 +349,10 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "17"; }
                 else if (TutupColok2 == "") { TutupColok2 = "17"; }
                 else if (TutupColok3 == "") { TutupColok3 = "17"; }
-                v1 = true; v7 = true;
+                KartuPasang1 = true; KartuPasang7 = true;
             }
 
-            if (bDua.Substring(1, 1) == bTiga.Substring(1, 1) && v2 == false && v3 == false)
+            if (bDua.Substring(1, 1) == bTiga.Substring(1, 1) && KartuPasang2 == false && KartuPasang3 == false)
             {
                 if (Colok1 == "") { Colok1 = bDua.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bDua.Substring(1, 1); }
@@ -360,9 +360,9 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "23"; }
                 else if (TutupColok2 == "") { TutupColok2 = "23"; }
                 else if (TutupColok3 == "") { TutupColok3 = "23"; }
-                v2 = true; v3 = true;
+                KartuPasang2 = true; KartuPasang3 = true;
             }
-            if (bDua.Substring(1, 1) == bEmpat.Substring(1, 1) && v2 == false && v4 == false)
+            if (bDua.Substring(1, 1) == bEmpat.Substring(1, 1) && KartuPasang2 == false && KartuPasang4 == false)
             {
                 if (Colok1 == "") { Colok1 = bDua.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bDua.Substring(1, 1); }
@@ -370,9 +370,9 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "24"; }
                 else if (TutupColok2 == "") { TutupColok2 = "24"; }
                 else if (TutupColok3 == "") { TutupColok3 = "24"; }
-                v2 = true; v4 = true;
+                KartuPasang2 = true; KartuPasang4 = true;
             }
-            if (bDua.Substring(1, 1) == bLima.Substring(1, 1) && v2 == false && v5 == false)
+            if (bDua.Substring(1, 1) == bLima.Substring(1, 1) && KartuPasang2 == false && KartuPasang5 == false)
             {
                 if (Colok1 == "") { Colok1 = bDua.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bDua.Substring(1, 1); }
@@ -380,9 +380,9 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "25"; }
                 else if (TutupColok2 == "") { TutupColok2 = "25"; }
                 else if (TutupColok3 == "") { TutupColok3 = "25"; }
-                v2 = true; v5 = true;
+                KartuPasang2 = true; KartuPasang5 = true;
             }
-            if (bDua.Substring(1, 1) == bEnam.Substring(1, 1) && v2 == false && v6 == false)
+            if (bDua.Substring(1, 1) == bEnam.Substring(1, 1) && KartuPasang2 == false && KartuPasang6 == false)
             {
                 if (Colok1 == "") { Colok1 = bDua.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bDua.Substring(1, 1); }
@@ -390,9 +390,9 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "26"; }
                 else if (TutupColok2 == "") { TutupColok2 = "26"; }
                 else if (TutupColok3 == "") { TutupColok3 = "26"; }
-                v2 = true; v6 = true;
+                KartuPasang2 = true; KartuPasang6 = true;
             }
-            if (bDua.Substring(1, 1) == bTujuh.Substring(1, 1) && v2 == false && v7 == false)
+            if (bDua.Substring(1, 1) == bTujuh.Substring(1, 1) && KartuPasang2 == false && KartuPasang7 == false)
             {
                 if (Colok1 == "") { Colok1 = bDua.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bDua.Substring(1, 1); }
@@ -400,10 +400,10 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "27"; }
                 else if (TutupColok2 == "") { TutupColok2 = "27"; }
                 else if (TutupColok3 == "") { TutupColok3 = "27"; }
-                v2 = true; v7 = true;
+                KartuPasang2 = true; KartuPasang7 = true;
             }
 
-            if (bTiga.Substring(1, 1) == bEmpat.Substring(1, 1) && v3 == false && v4 == false)
+            if (bTiga.Substring(1, 1) == bEmpat.Substring(1, 1) && KartuPasang3 == false && KartuPasang4 == false)
             {
                 if (Colok1 == "") { Colok1 = bTiga.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bTiga.Substring(1, 1); }
@@ -411,9 +411,9 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "34"; }
                 else if (TutupColok2 == "") { TutupColok2 = "34"; }
                 else if (TutupColok3 == "") { TutupColok3 = "34"; }
-                v3 = true; v4 = true;
+                KartuPasang3 = true; KartuPasang4 = true;
             }
-            if (bTiga.Substring(1, 1) == bLima.Substring(1, 1) && v3 == false && v5 == false)
+            if (bTiga.Substring(1, 1) == bLima.Substring(1, 1) && KartuPasang3 == false && KartuPasang5 == false)
             {
                 if (Colok1 == "") { Colok1 = bTiga.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bTiga.Substring(1, 1); }
@@ -421,9 +421,9 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "35"; }
                 else if (TutupColok2 == "") { TutupColok2 = "35"; }
                 else if (TutupColok3 == "") { TutupColok3 = "35"; }
-                v3 = true; v5 = true;
+                KartuPasang3 = true; KartuPasang5 = true;
             }
-            if (bTiga.Substring(1, 1) == bEnam.Substring(1, 1) && v3 == false && v6 == false)
+            if (bTiga.Substring(1, 1) == bEnam.Substring(1, 1) && KartuPasang3 == false && KartuPasang6 == false)
             {
                 if (Colok1 == "") { Colok1 = bTiga.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bTiga.Substring(1, 1); }
@@ -431,9 +431,9 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "36"; }
                 else if (TutupColok2 == "") { TutupColok2 = "36"; }
                 else if (TutupColok3 == "") { TutupColok3 = "36"; }
-                v3 = true; v6 = true;
+                KartuPasang3 = true; KartuPasang6 = true;
             }
-            if (bTiga.Substring(1, 1) == bTujuh.Substring(1, 1) && v3 == false && v7 == false)
+            if (bTiga.Substring(1, 1) == bTujuh.Substring(1, 1) && KartuPasang3 == false && KartuPasang7 == false)
             {
                 if (Colok1 == "") { Colok1 = bTiga.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bTiga.Substring(1, 1); }
@@ -441,10 +441,10 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "37"; }
                 else if (TutupColok2 == "") { TutupColok2 = "37"; }
                 else if (TutupColok3 == "") { TutupColok3 = "37"; }
-                v3 = true; v7 = true;
+                KartuPasang3 = true; KartuPasang7 = true;
             }
 
-            if (bEmpat.Substring(1, 1) == bLima.Substring(1, 1) && v4 == false && v5 == false)
+            if (bEmpat.Substring(1, 1) == bLima.Substring(1, 1) && KartuPasang4 == false && KartuPasang5 == false)
             {
                 if (Colok1 == "") { Colok1 = bEmpat.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bEmpat.Substring(1, 1); }
@@ -452,9 +452,9 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "45"; }
                 else if (TutupColok2 == "") { TutupColok2 = "45"; }
                 else if (TutupColok3 == "") { TutupColok3 = "45"; }
-                v4 = true; v5 = true;
+                KartuPasang4 = true; KartuPasang5 = true;
             }
-            if (bEmpat.Substring(1, 1) == bEnam.Substring(1, 1) && v4 == false && v6 == false)
+            if (bEmpat.Substring(1, 1) == bEnam.Substring(1, 1) && KartuPasang4 == false && KartuPasang6 == false)
             {
                 if (Colok1 == "") { Colok1 = bEmpat.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bEmpat.Substring(1, 1); }
@@ -462,9 +462,9 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "46"; }
                 else if (TutupColok2 == "") { TutupColok2 = "46"; }
                 else if (TutupColok3 == "") { TutupColok3 = "46"; }
-                v4 = true; v6 = true;
+                KartuPasang4 = true; KartuPasang6 = true;
             }
-            if (bEmpat.Substring(1, 1) == bTujuh.Substring(1, 1) && v4 == false && v7 == false)
+            if (bEmpat.Substring(1, 1) == bTujuh.Substring(1, 1) && KartuPasang4 == false && KartuPasang7 == false)
             {
                 if (Colok1 == "") { Colok1 = bEmpat.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bEmpat.Substring(1, 1); }
@@ -472,10 +472,10 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "47"; }
                 else if (TutupColok2 == "") { TutupColok2 = "47"; }
                 else if (TutupColok3 == "") { TutupColok3 = "47"; }
-                v4 = true; v7 = true;
+                KartuPasang4 = true; KartuPasang7 = true;
             }
 
-            if (bLima.Substring(1, 1) == bEnam.Substring(1, 1) && v5 == false && v6 == false)
+            if (bLima.Substring(1, 1) == bEnam.Substring(1, 1) && KartuPasang5 == false && KartuPasang6 == false)
             {
                 if (Colok1 == "") { Colok1 = bLima.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bLima.Substring(1, 1); }
@@ -483,9 +483,9 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "56"; }
                 else if (TutupColok2 == "") { TutupColok2 = "56"; }
                 else if (TutupColok3 == "") { TutupColok3 = "56"; }
-                v5 = true; v6 = true;
+                KartuPasang5 = true; KartuPasang6 = true;
             }
-            if (bLima.Substring(1, 1) == bTujuh.Substring(1, 1) && v5 == false && v7 == false)
+            if (bLima.Substring(1, 1) == bTujuh.Substring(1, 1) && KartuPasang5 == false && KartuPasang7 == false)
             {
                 if (Colok1 == "") { Colok1 = bLima.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bLima.Substring(1, 1); }
@@ -493,10 +493,10 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "57"; }
                 else if (TutupColok2 == "") { TutupColok2 = "57"; }
                 else if (TutupColok3 == "") { TutupColok3 = "57"; }
-                v5 = true; v7 = true;
+                KartuPasang5 = true; KartuPasang7 = true;
             }
 
-            if (bEnam.Substring(1, 1) == bTujuh.Substring(1, 1) && v6 == false && v7 == false)
+            if (bEnam.Substring(1, 1) == bTujuh.Substring(1, 1) && KartuPasang6 == false && KartuPasang7 == false)
             {
                 if (Colok1 == "") { Colok1 = bEnam.Substring(1, 1); }
                 else if (Colok2 == "") { Colok2 = bEnam.Substring(1, 1); }
@@ -504,7 +504,7 @@ public partial class MenuPanel : MonoBehaviour
                 if (TutupColok1 == "") { TutupColok1 = "67"; }
                 else if (TutupColok2 == "") { TutupColok2 = "67"; }
                 else if (TutupColok3 == "") { TutupColok3 = "67"; }
-                v6 = true; v7 = true;
+                KartuPasang6 = true; KartuPasang7 = true;
             }
 
             Invoke("TimerRefresh", 0.25f);

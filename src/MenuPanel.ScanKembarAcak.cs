@@ -135,14 +135,13 @@ void scanKembarAcakKartu()
             return;
         }
         // These flags mark cards already used in a recorded pair, so no card is in two pairs.
-        // Kartu1All plays the role of a Kartu1 flag for bSatu.
-        bool Kartu1All = false;
-        bool Kartu2 = false;
-        bool Kartu3 = false;
-        bool Kartu4 = false;
-        bool Kartu5 = false;
-        bool Kartu6 = false;
-        bool Kartu7 = false;
+        bool KartuPasang1 = false;
+        bool KartuPasang2 = false;
+        bool KartuPasang3 = false;
+        bool KartuPasang4 = false;
+        bool KartuPasang5 = false;
+        bool KartuPasang6 = false;
+        bool KartuPasang7 = false;
         // Pairs are tried in fixed order 12, 13, ... 17, 23, ... 67, and the first match for a
         // card wins. For example, if the second characters are x, x, x, y, ..., then 12 is
         // recorded. 13 and 23 are then skipped because cards 1 and 2 are taken, so the third x
@@ -151,7 +150,7 @@ void scanKembarAcakKartu()
         {
             // The guard checks both cards of the pair. Without it, one card could be paired twice
             // and take up a second slot.
-            if (!Kartu1All && !Kartu2)
+            if (!KartuPasang1 && !KartuPasang2)
             {
                 // This fills the first empty Colok slot. Seven cards can form at most three
                 // disjoint pairs, so when the slots start empty every recorded pair finds a slot.
@@ -174,14 +173,14 @@ void scanKembarAcakKartu()
                     TutupColok3 = "12";
                 // These flags are set only after both slot writes. Later blocks then see these
                 // cards as used, even in the case where no slot was left to write.
-                Kartu1All = true;
-                Kartu2 = true;
+                KartuPasang1 = true;
+                KartuPasang2 = true;
             }
         }
         // Card 1 can still pair with card 3 only if the 12 block above did not already claim it.
         if (bSatu.Substring(1, 1) == bTiga.Substring(1, 1))
         {
-            if (!Kartu1All && !Kartu3)
+            if (!KartuPasang1 && !KartuPasang3)
             {
                 if(Colok1 == "")
                     Colok1 = bSatu.Substring(1, 1);
@@ -195,13 +194,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "13";
                 else if(TutupColok3 == "")
                     TutupColok3 = "13";
-                Kartu1All = true;
-                Kartu3 = true;
+                KartuPasang1 = true;
+                KartuPasang3 = true;
             }
         }
         if (bSatu.Substring(1, 1) == bEmpat.Substring(1, 1))
         {
-            if (!Kartu1All && !Kartu4)
+            if (!KartuPasang1 && !KartuPasang4)
             {
                 if(Colok1 == "")
                     Colok1 = bSatu.Substring(1, 1);
@@ -215,13 +214,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "14";
                 else if(TutupColok3 == "")
                     TutupColok3 = "14";
-                Kartu1All = true;
-                Kartu4 = true;
+                KartuPasang1 = true;
+                KartuPasang4 = true;
             }
         }
         if (bSatu.Substring(1, 1) == bLima.Substring(1, 1))
         {
-            if (!Kartu1All && !Kartu5)
+            if (!KartuPasang1 && !KartuPasang5)
             {
                 if(Colok1 == "")
                     Colok1 = bSatu.Substring(1, 1);
@@ -235,13 +234,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "15";
                 else if(TutupColok3 == "")
                     TutupColok3 = "15";
-                Kartu1All = true;
-                Kartu5 = true;
+                KartuPasang1 = true;
+                KartuPasang5 = true;
             }
         }
         if (bSatu.Substring(1, 1) == bEnam.Substring(1, 1))
         {
-            if (!Kartu1All && !Kartu6)
+            if (!KartuPasang1 && !KartuPasang6)
             {
                 if(Colok1 == "")
                     Colok1 = bSatu.Substring(1, 1);
@@ -255,13 +254,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "16";
                 else if(TutupColok3 == "")
                     TutupColok3 = "16";
-                Kartu1All = true;
-                Kartu6 = true;
+                KartuPasang1 = true;
+                KartuPasang6 = true;
             }
         }
         if (bSatu.Substring(1, 1) == bTujuh.Substring(1, 1))
         {
-            if (!Kartu1All && !Kartu7)
+            if (!KartuPasang1 && !KartuPasang7)
             {
                 if(Colok1 == "")
                     Colok1 = bSatu.Substring(1, 1);
@@ -275,15 +274,15 @@ void scanKembarAcakKartu()
                     TutupColok2 = "17";
                 else if(TutupColok3 == "")
                     TutupColok3 = "17";
-                Kartu1All = true;
-                Kartu7 = true;
+                KartuPasang1 = true;
+                KartuPasang7 = true;
             }
         }
         // From here on, pairs do not involve card 1, so each guard checks only the two flags of
         // its own cards.
         if (bDua.Substring(1, 1) == bTiga.Substring(1, 1))
         {
-            if (!Kartu2 && !Kartu3)
+            if (!KartuPasang2 && !KartuPasang3)
             {
                 if(Colok1 == "")
                     Colok1 = bDua.Substring(1, 1);
@@ -297,13 +296,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "23";
                 else if(TutupColok3 == "")
                     TutupColok3 = "23";
-                Kartu2 = true;
-                Kartu3 = true;
+                KartuPasang2 = true;
+                KartuPasang3 = true;
             }
         }
         if (bDua.Substring(1, 1) == bEmpat.Substring(1, 1))
         {
-            if (!Kartu2 && !Kartu4)
+            if (!KartuPasang2 && !KartuPasang4)
             {
                 if(Colok1 == "")
                     Colok1 = bDua.Substring(1, 1);
@@ -317,13 +316,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "24";
                 else if(TutupColok3 == "")
                     TutupColok3 = "24";
-                Kartu2 = true;
-                Kartu4 = true;
+                KartuPasang2 = true;
+                KartuPasang4 = true;
             }
         }
         if (bDua.Substring(1, 1) == bLima.Substring(1, 1))
         {
-            if (!Kartu2 && !Kartu5)
+            if (!KartuPasang2 && !KartuPasang5)
             {
                 if(Colok1 == "")
                     Colok1 = bDua.Substring(1, 1);
@@ -337,13 +336,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "25";
                 else if(TutupColok3 == "")
                     TutupColok3 = "25";
-                Kartu2 = true;
-                Kartu5 = true;
+                KartuPasang2 = true;
+                KartuPasang5 = true;
             }
         }
         if (bDua.Substring(1, 1) == bEnam.Substring(1, 1))
         {
-            if (!Kartu2 && !Kartu6)
+            if (!KartuPasang2 && !KartuPasang6)
             {
                 if(Colok1 == "")
                     Colok1 = bDua.Substring(1, 1);
@@ -357,13 +356,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "26";
                 else if(TutupColok3 == "")
                     TutupColok3 = "26";
-                Kartu2 = true;
-                Kartu6 = true;
+                KartuPasang2 = true;
+                KartuPasang6 = true;
             }
         }
         if (bDua.Substring(1, 1) == bTujuh.Substring(1, 1))
         {
-            if (!Kartu2 && !Kartu7)
+            if (!KartuPasang2 && !KartuPasang7)
             {
                 if(Colok1 == "")
                     Colok1 = bDua.Substring(1, 1);
@@ -377,13 +376,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "27";
                 else if(TutupColok3 == "")
                     TutupColok3 = "27";
-                Kartu2 = true;
-                Kartu7 = true;
+                KartuPasang2 = true;
+                KartuPasang7 = true;
             }
         }
         if (bTiga.Substring(1, 1) == bEmpat.Substring(1, 1))
         {
-            if (!Kartu3 && !Kartu4)
+            if (!KartuPasang3 && !KartuPasang4)
             {
                 if(Colok1 == "")
                     Colok1 = bTiga.Substring(1, 1);
@@ -397,13 +396,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "34";
                 else if(TutupColok3 == "")
                     TutupColok3 = "34";
-                Kartu3 = true;
-                Kartu4 = true;
+                KartuPasang3 = true;
+                KartuPasang4 = true;
             }
         }
         if (bTiga.Substring(1, 1) == bLima.Substring(1, 1))
         {
-            if (!Kartu3 && !Kartu5)
+            if (!KartuPasang3 && !KartuPasang5)
             {
                 if(Colok1 == "")
                     Colok1 = bTiga.Substring(1, 1);
@@ -417,13 +416,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "35";
                 else if(TutupColok3 == "")
                     TutupColok3 = "35";
-                Kartu3 = true;
-                Kartu5 = true;
+                KartuPasang3 = true;
+                KartuPasang5 = true;
             }
         }
         if (bTiga.Substring(1, 1) == bEnam.Substring(1, 1))
         {
-            if (!Kartu3 && !Kartu6)
+            if (!KartuPasang3 && !KartuPasang6)
             {
                 if(Colok1 == "")
                     Colok1 = bTiga.Substring(1, 1);
@@ -437,13 +436,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "36";
                 else if(TutupColok3 == "")
                     TutupColok3 = "36";
-                Kartu3 = true;
-                Kartu6 = true;
+                KartuPasang3 = true;
+                KartuPasang6 = true;
             }
         }
         if (bTiga.Substring(1, 1) == bTujuh.Substring(1, 1))
         {
-            if (!Kartu3 && !Kartu7)
+            if (!KartuPasang3 && !KartuPasang7)
             {
                 if(Colok1 == "")
                     Colok1 = bTiga.Substring(1, 1);
@@ -457,13 +456,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "37";
                 else if(TutupColok3 == "")
                     TutupColok3 = "37";
-                Kartu3 = true;
-                Kartu7 = true;
+                KartuPasang3 = true;
+                KartuPasang7 = true;
             }
         }
         if (bEmpat.Substring(1, 1) == bLima.Substring(1, 1))
         {
-            if (!Kartu4 && !Kartu5)
+            if (!KartuPasang4 && !KartuPasang5)
             {
                 if(Colok1 == "")
                     Colok1 = bEmpat.Substring(1, 1);
@@ -477,13 +476,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "45";
                 else if(TutupColok3 == "")
                     TutupColok3 = "45";
-                Kartu4 = true;
-                Kartu5 = true;
+                KartuPasang4 = true;
+                KartuPasang5 = true;
             }
         }
         if (bEmpat.Substring(1, 1) == bEnam.Substring(1, 1))
         {
-            if (!Kartu4 && !Kartu6)
+            if (!KartuPasang4 && !KartuPasang6)
             {
                 if(Colok1 == "")
                     Colok1 = bEmpat.Substring(1, 1);
@@ -497,13 +496,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "46";
                 else if(TutupColok3 == "")
                     TutupColok3 = "46";
-                Kartu4 = true;
-                Kartu6 = true;
+                KartuPasang4 = true;
+                KartuPasang6 = true;
             }
         }
         if (bEmpat.Substring(1, 1) == bTujuh.Substring(1, 1))
         {
-            if (!Kartu4 && !Kartu7)
+            if (!KartuPasang4 && !KartuPasang7)
             {
                 if(Colok1 == "")
                     Colok1 = bEmpat.Substring(1, 1);
@@ -517,13 +516,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "47";
                 else if(TutupColok3 == "")
                     TutupColok3 = "47";
-                Kartu4 = true;
-                Kartu7 = true;
+                KartuPasang4 = true;
+                KartuPasang7 = true;
             }
         }
         if (bLima.Substring(1, 1) == bEnam.Substring(1, 1))
         {
-            if (!Kartu5 && !Kartu6)
+            if (!KartuPasang5 && !KartuPasang6)
             {
                 if(Colok1 == "")
                     Colok1 = bLima.Substring(1, 1);
@@ -537,13 +536,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "56";
                 else if(TutupColok3 == "")
                     TutupColok3 = "56";
-                Kartu5 = true;
-                Kartu6 = true;
+                KartuPasang5 = true;
+                KartuPasang6 = true;
             }
         }
         if (bLima.Substring(1, 1) == bTujuh.Substring(1, 1))
         {
-            if (!Kartu5 && !Kartu7)
+            if (!KartuPasang5 && !KartuPasang7)
             {
                 if(Colok1 == "")
                     Colok1 = bLima.Substring(1, 1);
@@ -557,15 +556,15 @@ void scanKembarAcakKartu()
                     TutupColok2 = "57";
                 else if(TutupColok3 == "")
                     TutupColok3 = "57";
-                Kartu5 = true;
-                Kartu7 = true;
+                KartuPasang5 = true;
+                KartuPasang7 = true;
             }
         }
         // This is the last possible pair. After it, each card is in at most one of the up to three
         // recorded pairs.
         if (bEnam.Substring(1, 1) == bTujuh.Substring(1, 1))
         {
-            if (!Kartu6 && !Kartu7)
+            if (!KartuPasang6 && !KartuPasang7)
             {
                 if(Colok1 == "")
                     Colok1 = bEnam.Substring(1, 1);
@@ -579,8 +578,8 @@ void scanKembarAcakKartu()
                     TutupColok2 = "67";
                 else if(TutupColok3 == "")
                     TutupColok3 = "67";
-                Kartu6 = true;
-                Kartu7 = true;
+                KartuPasang6 = true;
+                KartuPasang7 = true;
             }
             
         }
@@ -771,14 +770,14 @@ void scanKembarAcakKartu()
             StartCoroutine(step());
             return;
         }
-        // Per-card "already paired" flags, local to this call. Kartu1All stands for card 1.
-        bool Kartu1All = false;
-        bool Kartu2 = false;
-        bool Kartu3 = false;
-        bool Kartu4 = false;
-        bool Kartu5 = false;
-        bool Kartu6 = false;
-        bool Kartu7 = false;
+        // Per-card "already paired" flags, local to this call.
+        bool KartuPasang1 = false;
+        bool KartuPasang2 = false;
+        bool KartuPasang3 = false;
+        bool KartuPasang4 = false;
+        bool KartuPasang5 = false;
+        bool KartuPasang6 = false;
+        bool KartuPasang7 = false;
         // The fixed order 12 ... 67 with first-match-wins decides which pairs are kept. For
         // example, second characters a, b, a, b, c, c, d give Colok1 = "a" with TutupColok1 =
         // "13", then "b" with "24", then "c" with "56". Card 7 is left unpaired.
@@ -786,7 +785,7 @@ void scanKembarAcakKartu()
         {
             // This requires both cards to be unused, so each card ends up in at most one recorded
             // pair.
-            if (!Kartu1All && !Kartu2)
+            if (!KartuPasang1 && !KartuPasang2)
             {
                 if(Colok1 == "")
                     Colok1 = bSatu.Substring(1, 1);
@@ -803,14 +802,14 @@ void scanKembarAcakKartu()
                     TutupColok2 = "12";
                 else if(TutupColok3 == "")
                     TutupColok3 = "12";
-                Kartu1All = true;
-                Kartu2 = true;
+                KartuPasang1 = true;
+                KartuPasang2 = true;
             }
         }
         // This block records anything only if card 1 was not already paired with card 2.
         if (bSatu.Substring(1, 1) == bTiga.Substring(1, 1))
         {
-            if (!Kartu1All && !Kartu3)
+            if (!KartuPasang1 && !KartuPasang3)
             {
                 if(Colok1 == "")
                     Colok1 = bSatu.Substring(1, 1);
@@ -824,13 +823,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "13";
                 else if(TutupColok3 == "")
                     TutupColok3 = "13";
-                Kartu1All = true;
-                Kartu3 = true;
+                KartuPasang1 = true;
+                KartuPasang3 = true;
             }
         }
         if (bSatu.Substring(1, 1) == bEmpat.Substring(1, 1))
         {
-            if (!Kartu1All && !Kartu4)
+            if (!KartuPasang1 && !KartuPasang4)
             {
                 if(Colok1 == "")
                     Colok1 = bSatu.Substring(1, 1);
@@ -844,13 +843,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "14";
                 else if(TutupColok3 == "")
                     TutupColok3 = "14";
-                Kartu1All = true;
-                Kartu4 = true;
+                KartuPasang1 = true;
+                KartuPasang4 = true;
             }
         }
         if (bSatu.Substring(1, 1) == bLima.Substring(1, 1))
         {
-            if (!Kartu1All && !Kartu5)
+            if (!KartuPasang1 && !KartuPasang5)
             {
                 if(Colok1 == "")
                     Colok1 = bSatu.Substring(1, 1);
@@ -864,13 +863,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "15";
                 else if(TutupColok3 == "")
                     TutupColok3 = "15";
-                Kartu1All = true;
-                Kartu5 = true;
+                KartuPasang1 = true;
+                KartuPasang5 = true;
             }
         }
         if (bSatu.Substring(1, 1) == bEnam.Substring(1, 1))
         {
-            if (!Kartu1All && !Kartu6)
+            if (!KartuPasang1 && !KartuPasang6)
             {
                 if(Colok1 == "")
                     Colok1 = bSatu.Substring(1, 1);
@@ -884,13 +883,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "16";
                 else if(TutupColok3 == "")
                     TutupColok3 = "16";
-                Kartu1All = true;
-                Kartu6 = true;
+                KartuPasang1 = true;
+                KartuPasang6 = true;
             }
         }
         if (bSatu.Substring(1, 1) == bTujuh.Substring(1, 1))
         {
-            if (!Kartu1All && !Kartu7)
+            if (!KartuPasang1 && !KartuPasang7)
             {
                 if(Colok1 == "")
                     Colok1 = bSatu.Substring(1, 1);
@@ -904,14 +903,14 @@ void scanKembarAcakKartu()
                     TutupColok2 = "17";
                 else if(TutupColok3 == "")
                     TutupColok3 = "17";
-                Kartu1All = true;
-                Kartu7 = true;
+                KartuPasang1 = true;
+                KartuPasang7 = true;
             }
         }
         // Pairs without card 1 check just the two flags of their own cards.
         if (bDua.Substring(1, 1) == bTiga.Substring(1, 1))
         {
-            if (!Kartu2 && !Kartu3)
+            if (!KartuPasang2 && !KartuPasang3)
             {
                 if(Colok1 == "")
                     Colok1 = bDua.Substring(1, 1);
@@ -925,13 +924,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "23";
                 else if(TutupColok3 == "")
                     TutupColok3 = "23";
-                Kartu2 = true;
-                Kartu3 = true;
+                KartuPasang2 = true;
+                KartuPasang3 = true;
             }
         }
         if (bDua.Substring(1, 1) == bEmpat.Substring(1, 1))
         {
-            if (!Kartu2 && !Kartu4)
+            if (!KartuPasang2 && !KartuPasang4)
             {
                 if(Colok1 == "")
                     Colok1 = bDua.Substring(1, 1);
@@ -945,13 +944,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "24";
                 else if(TutupColok3 == "")
                     TutupColok3 = "24";
-                Kartu2 = true;
-                Kartu4 = true;
+                KartuPasang2 = true;
+                KartuPasang4 = true;
             }
         }
         if (bDua.Substring(1, 1) == bLima.Substring(1, 1))
         {
-            if (!Kartu2 && !Kartu5)
+            if (!KartuPasang2 && !KartuPasang5)
             {
                 if(Colok1 == "")
                     Colok1 = bDua.Substring(1, 1);
@@ -965,13 +964,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "25";
                 else if(TutupColok3 == "")
                     TutupColok3 = "25";
-                Kartu2 = true;
-                Kartu5 = true;
+                KartuPasang2 = true;
+                KartuPasang5 = true;
             }
         }
         if (bDua.Substring(1, 1) == bEnam.Substring(1, 1))
         {
-            if (!Kartu2 && !Kartu6)
+            if (!KartuPasang2 && !KartuPasang6)
             {
                 if(Colok1 == "")
                     Colok1 = bDua.Substring(1, 1);
@@ -985,13 +984,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "26";
                 else if(TutupColok3 == "")
                     TutupColok3 = "26";
-                Kartu2 = true;
-                Kartu6 = true;
+                KartuPasang2 = true;
+                KartuPasang6 = true;
             }
         }
         if (bDua.Substring(1, 1) == bTujuh.Substring(1, 1))
         {
-            if (!Kartu2 && !Kartu7)
+            if (!KartuPasang2 && !KartuPasang7)
             {
                 if(Colok1 == "")
                     Colok1 = bDua.Substring(1, 1);
@@ -1005,13 +1004,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "27";
                 else if(TutupColok3 == "")
                     TutupColok3 = "27";
-                Kartu2 = true;
-                Kartu7 = true;
+                KartuPasang2 = true;
+                KartuPasang7 = true;
             }
         }
         if (bTiga.Substring(1, 1) == bEmpat.Substring(1, 1))
         {
-            if (!Kartu3 && !Kartu4)
+            if (!KartuPasang3 && !KartuPasang4)
             {
                 if(Colok1 == "")
                     Colok1 = bTiga.Substring(1, 1);
@@ -1025,13 +1024,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "34";
                 else if(TutupColok3 == "")
                     TutupColok3 = "34";
-                Kartu3 = true;
-                Kartu4 = true;
+                KartuPasang3 = true;
+                KartuPasang4 = true;
             }
         }
         if (bTiga.Substring(1, 1) == bLima.Substring(1, 1))
         {
-            if (!Kartu3 && !Kartu5)
+            if (!KartuPasang3 && !KartuPasang5)
             {
                 if(Colok1 == "")
                     Colok1 = bTiga.Substring(1, 1);
@@ -1045,13 +1044,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "35";
                 else if(TutupColok3 == "")
                     TutupColok3 = "35";
-                Kartu3 = true;
-                Kartu5 = true;
+                KartuPasang3 = true;
+                KartuPasang5 = true;
             }
         }
         if (bTiga.Substring(1, 1) == bEnam.Substring(1, 1))
         {
-            if (!Kartu3 && !Kartu6)
+            if (!KartuPasang3 && !KartuPasang6)
             {
                 if(Colok1 == "")
                     Colok1 = bTiga.Substring(1, 1);
@@ -1065,13 +1064,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "36";
                 else if(TutupColok3 == "")
                     TutupColok3 = "36";
-                Kartu3 = true;
-                Kartu6 = true;
+                KartuPasang3 = true;
+                KartuPasang6 = true;
             }
         }
         if (bTiga.Substring(1, 1) == bTujuh.Substring(1, 1))
         {
-            if (!Kartu3 && !Kartu7)
+            if (!KartuPasang3 && !KartuPasang7)
             {
                 if(Colok1 == "")
                     Colok1 = bTiga.Substring(1, 1);
@@ -1085,13 +1084,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "37";
                 else if(TutupColok3 == "")
                     TutupColok3 = "37";
-                Kartu3 = true;
-                Kartu7 = true;
+                KartuPasang3 = true;
+                KartuPasang7 = true;
             }
         }
         if (bEmpat.Substring(1, 1) == bLima.Substring(1, 1))
         {
-            if (!Kartu4 && !Kartu5)
+            if (!KartuPasang4 && !KartuPasang5)
             {
                 if(Colok1 == "")
                     Colok1 = bEmpat.Substring(1, 1);
@@ -1105,13 +1104,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "45";
                 else if(TutupColok3 == "")
                     TutupColok3 = "45";
-                Kartu4 = true;
-                Kartu5 = true;
+                KartuPasang4 = true;
+                KartuPasang5 = true;
             }
         }
         if (bEmpat.Substring(1, 1) == bEnam.Substring(1, 1))
         {
-            if (!Kartu4 && !Kartu6)
+            if (!KartuPasang4 && !KartuPasang6)
             {
                 if(Colok1 == "")
                     Colok1 = bEmpat.Substring(1, 1);
@@ -1125,13 +1124,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "46";
                 else if(TutupColok3 == "")
                     TutupColok3 = "46";
-                Kartu4 = true;
-                Kartu6 = true;
+                KartuPasang4 = true;
+                KartuPasang6 = true;
             }
         }
         if (bEmpat.Substring(1, 1) == bTujuh.Substring(1, 1))
         {
-            if (!Kartu4 && !Kartu7)
+            if (!KartuPasang4 && !KartuPasang7)
             {
                 if(Colok1 == "")
                     Colok1 = bEmpat.Substring(1, 1);
@@ -1145,13 +1144,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "47";
                 else if(TutupColok3 == "")
                     TutupColok3 = "47";
-                Kartu4 = true;
-                Kartu7 = true;
+                KartuPasang4 = true;
+                KartuPasang7 = true;
             }
         }
         if (bLima.Substring(1, 1) == bEnam.Substring(1, 1))
         {
-            if (!Kartu5 && !Kartu6)
+            if (!KartuPasang5 && !KartuPasang6)
             {
                 if(Colok1 == "")
                     Colok1 = bLima.Substring(1, 1);
@@ -1165,13 +1164,13 @@ void scanKembarAcakKartu()
                     TutupColok2 = "56";
                 else if(TutupColok3 == "")
                     TutupColok3 = "56";
-                Kartu5 = true;
-                Kartu6 = true;
+                KartuPasang5 = true;
+                KartuPasang6 = true;
             }
         }
         if (bLima.Substring(1, 1) == bTujuh.Substring(1, 1))
         {
-            if (!Kartu5 && !Kartu7)
+            if (!KartuPasang5 && !KartuPasang7)
             {
                 if(Colok1 == "")
                     Colok1 = bLima.Substring(1, 1);
@@ -1185,15 +1184,15 @@ void scanKembarAcakKartu()
                     TutupColok2 = "57";
                 else if(TutupColok3 == "")
                     TutupColok3 = "57";
-                Kartu5 = true;
-                Kartu7 = true;
+                KartuPasang5 = true;
+                KartuPasang7 = true;
             }
         }
         // Final pair. With seven cards at most three disjoint pairs exist, so a third slot is
         // always enough here.
         if (bEnam.Substring(1, 1) == bTujuh.Substring(1, 1))
         {
-            if (!Kartu6 && !Kartu7)
+            if (!KartuPasang6 && !KartuPasang7)
             {
                 if(Colok1 == "")
                     Colok1 = bEnam.Substring(1, 1);
@@ -1207,8 +1206,8 @@ void scanKembarAcakKartu()
                     TutupColok2 = "67";
                 else if(TutupColok3 == "")
                     TutupColok3 = "67";
-                Kartu6 = true;
-                Kartu7 = true;
+                KartuPasang6 = true;
+                KartuPasang7 = true;
             }
             
         }
