@@ -17,14 +17,14 @@ public partial class MenuPanel : MonoBehaviour
 			{
 				NilaiBonusFullHouse.gameObject.SetActive(true);
 				Kurang();
-				int num = int.Parse(bPlay);
-				int num2 = int.Parse(lbABonus);
-				BetSatu.text = num.ToString();
+				int nilaiPlay = int.Parse(bPlay);
+				int aBonus = int.Parse(lbABonus);
+				BetSatu.text = nilaiPlay.ToString();
 				Tambah1();
-				int num3 = int.Parse(BetSatu.text);
-				lbABonus = Convert.ToString(num2 + num3);
+				int betBaru = int.Parse(BetSatu.text);
+				lbABonus = Convert.ToString(aBonus + betBaru);
 				Bonus();
-				NilaiBonusFullHouse.text = Convert.ToString(num * 10);
+				NilaiBonusFullHouse.text = Convert.ToString(nilaiPlay * 10);
 				if (lbGantiColok == "YA")
 				{
 					StartCoroutine(step2());
@@ -36,29 +36,29 @@ public partial class MenuPanel : MonoBehaviour
 			}
 			else if (bMouse == "1")
 			{
-				int num4 = int.Parse(BetSatu.text);
-				int num5 = int.Parse(bPlay);
-				if (num4 == num5)
+				int betLama = int.Parse(BetSatu.text);
+				int nilaiPlay = int.Parse(bPlay);
+				if (betLama == nilaiPlay)
 				{
 					Kurang();
-					int num6 = int.Parse(NilaiBonusFullHouse.text);
-					int num7 = int.Parse(lbABonus);
+					int bonusFullHouse = int.Parse(NilaiBonusFullHouse.text);
+					int aBonus = int.Parse(lbABonus);
 					BetDua.gameObject.SetActive(true);
-					BetDua.text = num5.ToString();
+					BetDua.text = nilaiPlay.ToString();
 					Tambah1();
-					int num8 = int.Parse(BetDua.text);
-					lbABonus = Convert.ToString(num7 + num8);
+					int betBaru = int.Parse(BetDua.text);
+					lbABonus = Convert.ToString(aBonus + betBaru);
 					Bonus();
-					NilaiBonusFullHouse.text = Convert.ToString(num5 * 10 + num6);
+					NilaiBonusFullHouse.text = Convert.ToString(nilaiPlay * 10 + bonusFullHouse);
 					InvokeRepeating("Kartu45", 0f, KecepatanBukaanKartu);
 				}
 				else
 				{
-					KurangTambah(num4);
-					BetSatu.text = num5.ToString();
+					KurangTambah(betLama);
+					BetSatu.text = nilaiPlay.ToString();
 					Tambah1();
 					NilaiBet();
-					if (bet01 == num5)
+					if (bet01 == nilaiPlay)
 					{
 						NilaiBonusFullHouse.text = Convert.ToString(bet01 * 10);
 					}
@@ -74,30 +74,30 @@ public partial class MenuPanel : MonoBehaviour
 			}
 			else if (bMouse == "2")
 			{
-				int num9 = int.Parse(BetDua.text);
-				int num10 = int.Parse(bPlay);
-				if (num9 == num10)
+				int betLama = int.Parse(BetDua.text);
+				int nilaiPlay = int.Parse(bPlay);
+				if (betLama == nilaiPlay)
 				{
 					Kurang();
-					int num11 = int.Parse(NilaiBonusFullHouse.text);
-					int num12 = int.Parse(lbABonus);
+					int bonusFullHouse = int.Parse(NilaiBonusFullHouse.text);
+					int aBonus = int.Parse(lbABonus);
 					BetTiga.gameObject.SetActive(true);
-					BetTiga.text = num10.ToString();
+					BetTiga.text = nilaiPlay.ToString();
 					Tambah1();
-					int num13 = int.Parse(BetTiga.text);
-					lbABonus = Convert.ToString(num12 + num13);
+					int betBaru = int.Parse(BetTiga.text);
+					lbABonus = Convert.ToString(aBonus + betBaru);
 					Bonus();
-					NilaiBonusFullHouse.text = Convert.ToString(num10 * 10 + num11);
+					NilaiBonusFullHouse.text = Convert.ToString(nilaiPlay * 10 + bonusFullHouse);
 					InvokeRepeating("Kartu6", 0f, KecepatanBukaanKartu);
 				}
 				else
 				{
-					KurangTambah(num9);
+					KurangTambah(betLama);
 					BetDua.gameObject.SetActive(true);
-					BetDua.text = num10.ToString();
+					BetDua.text = nilaiPlay.ToString();
 					Tambah1();
 					NilaiBet();
-					if (bet02 == num10)
+					if (bet02 == nilaiPlay)
 					{
 						NilaiBonusFullHouse.text = Convert.ToString((bet01 + bet02) * 10);
 					}
@@ -106,30 +106,30 @@ public partial class MenuPanel : MonoBehaviour
 			}
 			else if (bMouse == "3")
 			{
-				int num14 = int.Parse(BetTiga.text);
-				int num15 = int.Parse(bPlay);
-				if (num14 == num15)
+				int betLama = int.Parse(BetTiga.text);
+				int nilaiPlay = int.Parse(bPlay);
+				if (betLama == nilaiPlay)
 				{
 					Kurang();
-					int num16 = int.Parse(NilaiBonusFullHouse.text);
-					int num17 = int.Parse(lbABonus);
+					int bonusFullHouse = int.Parse(NilaiBonusFullHouse.text);
+					int aBonus = int.Parse(lbABonus);
 					BetEmpat.gameObject.SetActive(true);
-					BetEmpat.text = num15.ToString();
+					BetEmpat.text = nilaiPlay.ToString();
 					Tambah1();
-					int num18 = int.Parse(BetEmpat.text);
-					lbABonus = Convert.ToString(num17 + num18);
+					int betBaru = int.Parse(BetEmpat.text);
+					lbABonus = Convert.ToString(aBonus + betBaru);
 					Bonus();
-					NilaiBonusFullHouse.text = Convert.ToString(num15 * 10 + num16);
+					NilaiBonusFullHouse.text = Convert.ToString(nilaiPlay * 10 + bonusFullHouse);
 					InvokeRepeating("Kartu7", 0f, KecepatanBukaanKartu);
 				}
 				else
 				{
-					KurangTambah(num14);
+					KurangTambah(betLama);
 					BetTiga.gameObject.SetActive(true);
-					BetTiga.text = num15.ToString();
+					BetTiga.text = nilaiPlay.ToString();
 					Tambah1();
 					NilaiBet();
-					if (bet03 == num15)
+					if (bet03 == nilaiPlay)
 					{
 						NilaiBonusFullHouse.text = Convert.ToString((bet01 + bet02 + bet03) * 10);
 					}
@@ -138,14 +138,14 @@ public partial class MenuPanel : MonoBehaviour
 			}
 			else if (bMouse == "4")
 			{
-				int num19 = int.Parse(BetEmpat.text);
-				int num20 = int.Parse(bPlay);
-				KurangTambah(num19);
+				int betLama = int.Parse(BetEmpat.text);
+				int nilaiPlay = int.Parse(bPlay);
+				KurangTambah(betLama);
 				BetEmpat.gameObject.SetActive(true);
-				BetEmpat.text = num20.ToString();
+				BetEmpat.text = nilaiPlay.ToString();
 				Tambah1();
 				NilaiBet();
-				if (bet04 == num20)
+				if (bet04 == nilaiPlay)
 				{
 					NilaiBonusFullHouse.text = Convert.ToString((bet01 + bet02 + bet03 + bet04) * 10);
 				}
@@ -156,14 +156,14 @@ public partial class MenuPanel : MonoBehaviour
 		{
 			if (bMouse == "1")
 			{
-				int num21 = int.Parse(bPlay);
+				int nilaiPlay = int.Parse(bPlay);
 				kredit = int.Parse(AngkaCredit.text);
-				int num22 = int.Parse(BetSatu.text);
-				int num23 = int.Parse(NilaiBonusFullHouse.text);
-				int num24 = int.Parse(lbABonus);
+				int betLama = int.Parse(BetSatu.text);
+				int bonusFullHouse = int.Parse(NilaiBonusFullHouse.text);
+				int aBonus = int.Parse(lbABonus);
 				Kali = int.Parse(lbKali);
 				BetDua.gameObject.SetActive(true);
-				if (kredit < num22)
+				if (kredit < betLama)
 				{
 					BetDua.text = kredit.ToString();
 					AngkaCredit.text = "0";
@@ -172,26 +172,26 @@ public partial class MenuPanel : MonoBehaviour
 				}
 				else
 				{
-					BetDua.text = num22.ToString();
-					AngkaCredit.text = Convert.ToString(kredit - num22);
+					BetDua.text = betLama.ToString();
+					AngkaCredit.text = Convert.ToString(kredit - betLama);
 				}
 				Tambah1();
-				int num25 = int.Parse(BetDua.text);
-				lbABonus = Convert.ToString(num24 + num25);
+				int betBaru = int.Parse(BetDua.text);
+				lbABonus = Convert.ToString(aBonus + betBaru);
 				Bonus();
-				NilaiBonusFullHouse.text = Convert.ToString(num21 * 10 + num23);
+				NilaiBonusFullHouse.text = Convert.ToString(nilaiPlay * 10 + bonusFullHouse);
 				InvokeRepeating("Kartu45", 0f, KecepatanBukaanKartu);
 			}
 			else if (bMouse == "2")
 			{
-				int num26 = int.Parse(bPlay);
+				int nilaiPlay = int.Parse(bPlay);
 				kredit = int.Parse(AngkaCredit.text);
-				int num27 = int.Parse(BetDua.text);
-				int num28 = int.Parse(NilaiBonusFullHouse.text);
-				int num29 = int.Parse(lbABonus);
+				int betLama = int.Parse(BetDua.text);
+				int bonusFullHouse = int.Parse(NilaiBonusFullHouse.text);
+				int aBonus = int.Parse(lbABonus);
 				Kali = int.Parse(lbKali);
 				BetTiga.gameObject.SetActive(true);
-				if (kredit < num27)
+				if (kredit < betLama)
 				{
 					BetTiga.text = kredit.ToString();
 					AngkaCredit.text = "0";
@@ -200,26 +200,26 @@ public partial class MenuPanel : MonoBehaviour
 				}
 				else
 				{
-					BetTiga.text = num27.ToString();
-					AngkaCredit.text = Convert.ToString(kredit - num27);
+					BetTiga.text = betLama.ToString();
+					AngkaCredit.text = Convert.ToString(kredit - betLama);
 				}
 				Tambah1();
-				int num30 = int.Parse(BetTiga.text);
-				lbABonus = Convert.ToString(num29 + num30);
+				int betBaru = int.Parse(BetTiga.text);
+				lbABonus = Convert.ToString(aBonus + betBaru);
 				Bonus();
-				NilaiBonusFullHouse.text = Convert.ToString(num26 * 10 + num28);
+				NilaiBonusFullHouse.text = Convert.ToString(nilaiPlay * 10 + bonusFullHouse);
 				InvokeRepeating("Kartu6", 0f, KecepatanBukaanKartu);
 			}
 			else if (bMouse == "3")
 			{
-				int num31 = int.Parse(bPlay);
+				int nilaiPlay = int.Parse(bPlay);
 				kredit = int.Parse(AngkaCredit.text);
-				int num32 = int.Parse(BetTiga.text);
-				int num33 = int.Parse(NilaiBonusFullHouse.text);
-				int num34 = int.Parse(lbABonus);
+				int betLama = int.Parse(BetTiga.text);
+				int bonusFullHouse = int.Parse(NilaiBonusFullHouse.text);
+				int aBonus = int.Parse(lbABonus);
 				Kali = int.Parse(lbKali);
 				BetEmpat.gameObject.SetActive(true);
-				if (kredit < num32)
+				if (kredit < betLama)
 				{
 					BetEmpat.text = kredit.ToString();
 					AngkaCredit.text = "0";
@@ -228,126 +228,126 @@ public partial class MenuPanel : MonoBehaviour
 				}
 				else
 				{
-					BetEmpat.text = num32.ToString();
-					AngkaCredit.text = Convert.ToString(kredit - num32);
+					BetEmpat.text = betLama.ToString();
+					AngkaCredit.text = Convert.ToString(kredit - betLama);
 				}
 				Tambah1();
-				int num35 = int.Parse(BetEmpat.text);
-				lbABonus = Convert.ToString(num34 + num35);
+				int betBaru = int.Parse(BetEmpat.text);
+				lbABonus = Convert.ToString(aBonus + betBaru);
 				Bonus();
-				NilaiBonusFullHouse.text = Convert.ToString(num31 * 10 + num33);
+				NilaiBonusFullHouse.text = Convert.ToString(nilaiPlay * 10 + bonusFullHouse);
 				InvokeRepeating("Kartu7", 0f, KecepatanBukaanKartu);
 			}
 		}
 	}
     private void TampilKartu(int Nomer, string Data)
     {
-        string text = Data.Substring(0, 1);
-        string text2 = Data.Substring(1, 1);
-        if (text == "c")
+        string jenis = Data.Substring(0, 1);
+        string angka = Data.Substring(1, 1);
+        if (jenis == "c")
         {
-            if (text2 == "A")
+            if (angka == "A")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = club[modeBerapa * 13 + 1];
                 return;
             }
-            if (text2 == "J")
+            if (angka == "J")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = club[modeBerapa * 13 + 10];
                 return;
             }
-            if (text2 == "Q")
+            if (angka == "Q")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = club[modeBerapa * 13 + 11];
                 return;
             }
-            if (text2 == "K")
+            if (angka == "K")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = club[modeBerapa * 13 + 12];
                 return;
             }
-            Kartu[posisiBerapa * 7 + Nomer].sprite = club[modeBerapa * 13 + int.Parse(text2)];
+            Kartu[posisiBerapa * 7 + Nomer].sprite = club[modeBerapa * 13 + int.Parse(angka)];
         }
-        else if (text == "d")
+        else if (jenis == "d")
         {
-            if (text2 == "A")
+            if (angka == "A")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = diamond[modeBerapa * 13 + 1];
                 return;
             }
-            if (text2 == "J")
+            if (angka == "J")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = diamond[modeBerapa * 13 + 10];
                 return;
             }
-            if (text2 == "Q")
+            if (angka == "Q")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = diamond[modeBerapa * 13 + 11];
                 return;
             }
-            if (text2 == "K")
+            if (angka == "K")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = diamond[modeBerapa * 13 + 12];
                 return;
             }
-            Kartu[posisiBerapa * 7 + Nomer].sprite = diamond[modeBerapa * 13 + int.Parse(text2)];
+            Kartu[posisiBerapa * 7 + Nomer].sprite = diamond[modeBerapa * 13 + int.Parse(angka)];
         }
-        else if (text == "h")
+        else if (jenis == "h")
         {
-            if (text2 == "A")
+            if (angka == "A")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = heart[modeBerapa * 13 + 1];
                 return;
             }
-            if (text2 == "J")
+            if (angka == "J")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = heart[modeBerapa * 13 + 10];
                 return;
             }
-            if (text2 == "Q")
+            if (angka == "Q")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = heart[modeBerapa * 13 + 11];
                 return;
             }
-            if (text2 == "K")
+            if (angka == "K")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = heart[modeBerapa * 13 + 12];
                 return;
             }
-            Kartu[posisiBerapa * 7 + Nomer].sprite = heart[modeBerapa * 13 + int.Parse(text2)];
+            Kartu[posisiBerapa * 7 + Nomer].sprite = heart[modeBerapa * 13 + int.Parse(angka)];
         }
-        else if (text == "s")
+        else if (jenis == "s")
         {
-            if (text2 == "A")
+            if (angka == "A")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = spade[modeBerapa * 13 + 1];
                 return;
             }
-            if (text2 == "J")
+            if (angka == "J")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = spade[modeBerapa * 13 + 10];
                 return;
             }
-            if (text2 == "Q")
+            if (angka == "Q")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = spade[modeBerapa * 13 + 11];
                 return;
             }
-            if (text2 == "K")
+            if (angka == "K")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = spade[modeBerapa * 13 + 12];
                 return;
             }
-            Kartu[posisiBerapa * 7 + Nomer].sprite = spade[modeBerapa * 13 + int.Parse(text2)];
+            Kartu[posisiBerapa * 7 + Nomer].sprite = spade[modeBerapa * 13 + int.Parse(angka)];
         }
-        else if (text == "j")
+        else if (jenis == "j")
         {
-            if (text2 == "B")
+            if (angka == "B")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = joker[modeBerapa * 2];
                 return;
             }
-            if (text2 == "R")
+            if (angka == "R")
             {
                 Kartu[posisiBerapa * 7 + Nomer].sprite = joker[modeBerapa * 2 + 1];
             }
