@@ -87,8 +87,7 @@ public class BankScript : MonoBehaviour
         loading.SetActive(false);
         yield break;
       }
-      string getInformasiBank = AESEncrypt.Decrypt(www.downloadHandler.text);
-      InfoRekening.text = getInformasiBank;
+      InfoRekening.text = AESEncrypt.Decrypt(www.downloadHandler.text);
       yield return null;
       loading.SetActive(false);
     }
@@ -125,10 +124,10 @@ public class BankScript : MonoBehaviour
       }
       else
       {
-        if(int.TryParse(NilaiRupiahKonfirmasiDeposit.text, out int homogen) && homogen >= 100000)
+        if(int.TryParse(NilaiRupiahKonfirmasiDeposit.text, out int rupiah) && rupiah >= 100000)
         {
-          int hasil = homogen/100;
-          NilaiRupiahKonfirmasiDeposit.text = homogen.ToString();
+          int hasil = rupiah/100;
+          NilaiRupiahKonfirmasiDeposit.text = rupiah.ToString();
           NilaiCoinKonfirmasiDeposit.text = hasil.ToString();
         }
         else
@@ -418,8 +417,8 @@ public class BankScript : MonoBehaviour
     {
       loading.SetActive(true);
       int depo = int.Parse(Deposit.text);
-      int tarikPenarikan = int.Parse(TransferSaldoDeposit.text);
-      int DepositSekarang = depo-tarikPenarikan;
+      int nilaiTransfer = int.Parse(TransferSaldoDeposit.text);
+      int DepositSekarang = depo-nilaiTransfer;
       int parseCredit = int.Parse(MenuPanel.instance.lbKali) * int.Parse(Credit.text);
       WWWForm form = new WWWForm();
       form.AddField("user",AESEncrypt.Encrypt(Username.text));

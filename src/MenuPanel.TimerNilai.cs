@@ -16,10 +16,9 @@ public partial class MenuPanel : MonoBehaviour
 	/// </summary>
 	void TimerNilai()
 		{
-			 string title = lbKodeJP;			 
              // "B" and the combined codes take the regular count. Every other lbKodeJP value is
              // counted first as a jackpot.
-             switch(title)
+             switch(lbKodeJP)
              {
                  //Non JP
 					
@@ -895,7 +894,7 @@ public partial class MenuPanel : MonoBehaviour
 				//JP	
 				default:
 			
-					string title_copy = Room.text;
+					string nRoom1 = Room.text;
 					
 							// The jackpot path reads lbType, not bType. Values other than 7 to 10
 							// schedule no further tick, so the round is neither reset nor
@@ -934,11 +933,11 @@ public partial class MenuPanel : MonoBehaviour
 									// during the regular count.
 									bMouse = "8";
 									TombolBetCollect.interactable = true;
-									if(title_copy == "10c")
+									if(nRoom1 == "10c")
 									{
 										Invoke("TimerNilai", 0.00514605F);
 									}
-									else if(title_copy == "20c")
+									else if(nRoom1 == "20c")
 									{
 										Invoke("TimerNilai", 0.00205835F);
 									}
@@ -971,11 +970,11 @@ public partial class MenuPanel : MonoBehaviour
 									AngkaCredit.text = System.Convert.ToString(kredit+1);
 									bMouse = "8";
 									TombolBetCollect.interactable = true;
-									if(title_copy == "10c")
+									if(nRoom1 == "10c")
 									{
 										Invoke("TimerNilai", 0.013147F);
 									}
-									else if(title_copy == "20c")
+									else if(nRoom1 == "20c")
 									{
 										Invoke("TimerNilai", 0.0052585F);
 									}
@@ -1006,11 +1005,11 @@ public partial class MenuPanel : MonoBehaviour
 									AngkaCredit.text = System.Convert.ToString(kredit+1);
 									bMouse = "8";
 									TombolBetCollect.interactable = true;
-									if(title_copy == "10c")
+									if(nRoom1 == "10c")
 									{
 										Invoke("TimerNilai", 0.036914F);
 									}
-									else if(title_copy == "20c")
+									else if(nRoom1 == "20c")
 									{
 										Invoke("TimerNilai", 0.014765F);
 									}
@@ -1041,11 +1040,11 @@ public partial class MenuPanel : MonoBehaviour
 									AngkaCredit.text = System.Convert.ToString(kredit+1);
 									bMouse = "8";
 									TombolBetCollect.interactable = true;
-									if(title_copy == "10c")
+									if(nRoom1 == "10c")
 									{
 										Invoke("TimerNilai", 0.087581F);
 									}
-									else if(title_copy == "20c")
+									else if(nRoom1 == "20c")
 									{
 										Invoke("TimerNilai", 0.035032F);
 									}
