@@ -245,7 +245,6 @@ public class AllTable : MonoBehaviour
             yield break;
         }
 
-        meja = new MejaArray();
         meja = JsonUtility.FromJson<MejaArray>(www.downloadHandler.text);
 
         // Rows are pooled. All rows are hidden first, then one is shown per table, so rows left

@@ -39,7 +39,7 @@ public partial class MenuPanel : MonoBehaviour
                     hasil = BetPertama * Kali;
                     if (int.Parse(Deposit.text) < hasil)
                     {
-                        if (Room.text == "50c" | Room.text == "20c" || Room.text == "10c")
+                        if (Room.text == "50c" || Room.text == "20c" || Room.text == "10c")
                         {
                             if (Deposit.text != "0")
                             {
@@ -80,8 +80,7 @@ public partial class MenuPanel : MonoBehaviour
                 deposit = int.Parse(Deposit.text);
                 kredit = int.Parse(AngkaCredit.text);
 
-                int sisa;
-                sisa = kredit % 100;
+                int sisa = kredit % 100;
                 Kali = int.Parse(lbKali);
 
                 hasil = (kredit - sisa) * Kali;

@@ -24,14 +24,10 @@ public partial class MenuPanel : MonoBehaviour
         Kali = Int32.Parse(lbKali);
 
         int nilaiBet = (bet01 + bet02 + bet03 + bet04) * Kali;
-        int awal = 0;
-        int menang = 0;
-        int akhir = 0;
+        int awal = (nilAwalCredit * Kali) + nilAwalDeposit;
+        int akhir = (nilAkhirCredit * Kali) + nilAkhirDeposit;
 
-        awal = (nilAwalCredit * Kali) + nilAwalDeposit;
-        akhir = (nilAkhirCredit * Kali) + nilAkhirDeposit;
-
-        menang = akhir - awal;
+        int menang = akhir - awal;
 
         ptgKartu = eData.Split(' ');
         int tutup = 0;

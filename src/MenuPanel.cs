@@ -113,8 +113,7 @@ public partial class MenuPanel : MonoBehaviour
         startPosition = m_textRectTransform.position;
         // The text is drawn at x = -scrollPosition, so -290 starts it at x = 290 and it moves left
         // as scrollPosition grows.
-        scrollPosition = 290;
-        scrollPosition *= -1;
+        scrollPosition = -290;
         UpdateAnnouncement();
     }
 

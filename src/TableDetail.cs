@@ -59,7 +59,6 @@ public class TableDetail : MonoBehaviour
             yield break;
         }
 
-        DataMeja = new GetDataMeja();
         DataMeja = JsonUtility.FromJson<GetDataMeja>(www.downloadHandler.text);
         if (AESEncrypt.Decrypt(DataMeja.Meja[0].user) != "")
         {
