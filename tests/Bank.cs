@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 5: the bank's account information, deposit confirmation, withdraw and transfer.</summary>
+/// <summary>The bank's account information, deposit confirmation, withdraw and transfer.</summary>
 public class Bank
 {
     static string Teks(string name) => Permainan.Field<TMPro.TextMeshProUGUI>(Object(), name).text;

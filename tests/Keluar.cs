@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 4: leaving the table, hanging it, logging out, exit and the automatic close.</summary>
+/// <summary>Leaving the table, hanging it, logging out, exit and the automatic close.</summary>
 public class Keluar
 {
 

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 1: the machine screen that MenuPanel.Start builds.</summary>
+/// <summary>The machine screen that MenuPanel.Start builds.</summary>
 public class Layar
 {
     [Fact]

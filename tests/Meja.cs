@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 2: the room's table list, sitting at a table, and a table's history.</summary>
+/// <summary>The room's table list, sitting at a table, and a table's history.</summary>
 public class Meja
 {
     static TableDetail[] Baris() => PlayerLoop.Objects.OfType<TableDetail>().Where(t => t.gameObject.activeInHierarchy).ToArray();

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 6: the operator chats and the deposit changes the operator makes.</summary>
+/// <summary>The operator chats and the deposit changes the operator makes.</summary>
 public class Obrolan
 {
     static T Komponen<T>() => PlayerLoop.Objects.OfType<T>().First();

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using Xunit;
 
-/// <summary>Job 7: the UI helpers and the library calls.</summary>
+/// <summary>The UI helpers and the library calls.</summary>
 public class Pembantu
 {
     [Fact]

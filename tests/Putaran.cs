@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 3: coin in and out, rounds, the colok rank and jackpots.</summary>
+/// <summary>Coin in and out, rounds, the colok rank and jackpots.</summary>
 public class Putaran
 {
     const string FullHouse = "cKdKhKc4d4s9h2 FH 67", RoyalFlush = "hAhKhQhJh0c2d3 RFNJ 67", Mati = "s2h7c9dJsQh4d6 NONE 67";
